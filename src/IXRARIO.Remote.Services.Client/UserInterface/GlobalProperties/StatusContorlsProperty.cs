@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+using IXRARIO.Platform.Common;
+
+namespace IXRARIO.Expert.Remote
+{
+    internal class StatusContorlsProperty : GlobalProperty<ToolStripItem[]>
+    {
+        protected override ToolStripItem[] ConvertValue(object value)
+        {
+            return (ToolStripItem[])value;
+        }
+    }
+}

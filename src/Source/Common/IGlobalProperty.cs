@@ -1,0 +1,6 @@
+namespace IXRARIO.Expert.Remote {
+    internal interface IGlobalProperty {
+        string PropertyName { get; }
+        object Value { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace IXRARIO.Expert.Remote {
+    internal interface INavigationManager {
+        void PrepareNavigation();
+        void NavigateTo(NavigationStep step);
+    }
+}

@@ -1,0 +1,6 @@
+namespace IXRARIO.Expert.Remote {
+    internal interface IPropertyValueGetter<T> {
+        T GetPropertyValue ();
+        void ResetProperty ();
+    }
+}

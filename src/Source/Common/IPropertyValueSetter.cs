@@ -1,0 +1,5 @@
+namespace IXRARIO.Expert.Remote {
+    internal interface IPropertyValueSetter<T> {
+        void ResetProperty (T value);
+    }
+}

@@ -1,0 +1,6 @@
+namespace IXRARIO.Expert.Remote {
+    internal enum RotationTypes : int {
+        CLOCKWISE = 1,
+        COUNTER_CLOCKWISE = -1,
+    }
+}

@@ -1,0 +1,4 @@
+namespace IXRARIO.Expert.Remote
+{
+    internal enum VisualStyles { Mozilla, XP, Win9x, DoubleDots, Lines }
+}

@@ -1,0 +1,6 @@
+namespace IXRARIO.Expert.Remote {
+    internal enum CompareOptionsChangeMode {
+        ADD,
+        REMOVE
+    }
+}

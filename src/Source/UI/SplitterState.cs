@@ -1,0 +1,4 @@
+namespace IXRARIO.Expert.Remote
+{
+    public enum SplitterState { Collapsed, Expanding, Expanded, Collapsing }
+}
