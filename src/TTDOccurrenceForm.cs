@@ -151,15 +151,15 @@ namespace IXRARIO.Expert.Remote
         {
             this.BeginInvoke
             (
-                DelegateHelper.FromAction8(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.OccurrenceRefcodeTTD))
+                DelegateHelper.FromAction(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.OccurrenceRefcodeTTD))
               , this
-              , InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL
+              , InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL
               , connectionID_
               , Environment.MachineName
               , occurrenceIdentifiers_
               , args.Position
               , args.PageSize
-              , DelegateHelper.FromAction2((int totalCount, IEnumerable<object[]> dataCollection) =>
+              , DelegateHelper.FromAction((int totalCount, IEnumerable<object[]> dataCollection) =>
                     {
                         refcodeDataGridView.Rows.Clear();
 
@@ -215,15 +215,15 @@ namespace IXRARIO.Expert.Remote
         {
             this.BeginInvoke
             (
-                DelegateHelper.FromAction8(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.OccurrenceTTD))
+                DelegateHelper.FromAction(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.OccurrenceTTD))
               , this
-              , InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL
+              , InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL
               , connectionID_
               , Environment.MachineName
               , topologyIdentifiers_
               , args.Position
               , args.PageSize
-              , DelegateHelper.FromAction2(new Action<int, IEnumerable<object[]>>(fillOccurrenceDataGridView))
+              , DelegateHelper.FromAction(new Action<int, IEnumerable<object[]>>(fillOccurrenceDataGridView))
             );
         }
 

@@ -271,7 +271,7 @@ namespace IXRARIO.Expert.Remote
         /// <returns></returns>
         public static ToolStripMenuItem CreateMenuItem(string text, EventHandler clickHandler, Binding binding)
         {
-            ToolStripMenuItem menuItem = new BindableMenuItem();
+            BindableMenuItem menuItem = new BindableMenuItem();
             menuItem.DataBindings.Add(binding);
             menuItem.Click += clickHandler;
             menuItem.Text = text;

@@ -38,7 +38,7 @@ namespace IXRARIO.Expert.Remote
 
         private void acceptButton_Click(System.Object sender, System.EventArgs e)
         {
-            this.BeginInvoke(DelegateHelper.FromAction5(new Action<Form,
+            this.BeginInvoke(DelegateHelper.FromAction(new Action<Form,
                 String, String, String, String>(Methods.Connect)), this, serviceTextBox.Text, accountTextBox.Text, tokenTextBox.Text, Environment.MachineName);
         }
 

@@ -12,7 +12,7 @@ namespace IXRARIO.Expert.Remote
   {
     #region Public Functions
     public SOAPTTDClient(string remoteAddress)
-      : base(new SOAPTTDChannelFactory(InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.TTDEndpoint, remoteAddress, "TTD", "SOAP"))
+      : base(new SOAPTTDChannelFactory(InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.TTDEndpoint, remoteAddress, "TTD", "SOAP"))
     {
     }
     #endregion

@@ -36,7 +36,7 @@ namespace IXRARIO.Expert.Remote
 
         protected virtual int GetPageEnd()
         {
-            if (IsLastPage) return currentPosition_ + tail_;
+            if (IsLastPage) return totalCount_;
             return currentPosition_ + limit_;
         }
 

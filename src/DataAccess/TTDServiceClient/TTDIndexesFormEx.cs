@@ -134,15 +134,15 @@ namespace IXRARIO.Expert.Remote
 
         private void nodeDataNavigator_Navigation(object sender, NavigationEventArgs args)
         {
-            this.BeginInvoke(DelegateHelper.FromAction8<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexNodeTTD)),
+            this.BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexNodeTTD)),
                 this,
-                InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
+                InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
                 connectionID_,
                 Environment.MachineName,
                 indexIdentifiers_,
                 args.Position,
                 args.PageSize,
-                DelegateHelper.FromAction2<int, IEnumerable<object[]>>(new Action<int, IEnumerable<object[]>>((totalCount, dataCollection) =>
+                DelegateHelper.FromAction<int, IEnumerable<object[]>>(new Action<int, IEnumerable<object[]>>((totalCount, dataCollection) =>
                 {
                     this.nodeDataGridView.Rows.Clear();
 
@@ -208,15 +208,15 @@ namespace IXRARIO.Expert.Remote
 
         private void indexDataNavigator_Navigation(object sender, NavigationEventArgs args)
         {
-            this.BeginInvoke(DelegateHelper.FromAction8<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexTTD)),
+            this.BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexTTD)),
                 this,
-                InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
+                InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
                 connectionID_,
                 Environment.MachineName,
                 topologyIdentifiers_,
                 args.Position,
                 args.PageSize,
-                DelegateHelper.FromAction2<int, IEnumerable<object[]>>(new Action<int, IEnumerable<object[]>>(fillIndexDataGridView)));
+                DelegateHelper.FromAction<int, IEnumerable<object[]>>(new Action<int, IEnumerable<object[]>>(fillIndexDataGridView)));
         }
 
         private void indexDataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs args)

@@ -20,7 +20,7 @@ namespace IXRARIO.Expert.Remote
         {
             string value = null;
             if (!ConfigurationHelper.TryReadAppSettingsValue(GetAssemblyLocation(), optionName, defValue,
-                                                                ref value))
+                                                                out value))
                 return defValue;
             return value;
         }
@@ -29,7 +29,7 @@ namespace IXRARIO.Expert.Remote
         {
             R value = default(R);
             if (!ConfigurationHelper.TryReadAppSettingsValue<R>(GetAssemblyLocation(), optionName, converter, defValue,
-                                                                ref value))
+                                                                out value))
                 return defValue;
             return value;
         }

@@ -133,15 +133,15 @@ namespace IXRARIO.Expert.Remote
 
         private void dataNavigator_Navigation(object sender, NavigationEventArgs args)
         {            
-            BeginInvoke(DelegateHelper.FromAction8<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexTTD),
+            BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexTTD),
                 this,
-                InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
+                InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
                 connectionID_,
                 Environment.MachineName,
                 topologyIdentifiers_,
                 args.Position,
                 args.PageSize,
-                DelegateHelper.FromAction2<int, IEnumerable<object[]>>(fillDataGridView));
+                DelegateHelper.FromAction<int, IEnumerable<object[]>>(fillDataGridView));
         }
 
         private void indexesDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs args)

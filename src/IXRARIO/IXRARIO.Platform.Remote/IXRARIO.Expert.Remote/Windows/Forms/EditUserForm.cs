@@ -141,8 +141,8 @@ namespace IXRARIO.Expert.Remote
         ValidateNewToken(currentTokenTextBox.Text, newTokenTextBox.Text, confirmedTokenTextBox.Text);
         ValidateConfirmedToken(currentTokenTextBox.Text, newTokenTextBox.Text, confirmedTokenTextBox.Text);
         // Uaktualnij has³o dostêpu.
-        BeginInvoke(DelegateHelper.FromAction6<Form, String, Guid, String, String, String>(Methods.UpdatePassword),
-                    this, InstanceHolder<Singleton<SettingOptionsHolder, SettingOptions>, SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL, connectionID_, currentTokenTextBox.Text, newTokenTextBox.Text, Environment.MachineName);
+        BeginInvoke(DelegateHelper.FromAction<Form, String, Guid, String, String, String>(Methods.UpdatePassword),
+                    this, InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL, connectionID_, currentTokenTextBox.Text, newTokenTextBox.Text, Environment.MachineName);
       }
       catch (Exception exception)
       {

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+// The tests share the program's singletons and its configuration file.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace IXRARIO.Expert.Remote.Tests
+{
+    public class MainFormTests
+    {
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        private static void ClickTab(MainForm form, string text)
+        {
+            Descendants(form).OfType<TabStrip>().SelectMany(strip => strip.Items.OfType<IdentifiableTabStripButton>())
+                             .Single(button => button.Text == text).PerformClick();
+        }
+
+        private static string[] Texts(object items)
+        {
+            return ((ToolStripItem[])items).Select(item => item.Text).ToArray();
+        }
+
+        [Fact]
+        public void OpensWithItsTabsAndATabPutsItsControlInTheMainWindow()
+        {
+            using (var form = new MainForm())
+            {
+                string[] tabs = Descendants(form).OfType<TabStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Select(item => item.Text).ToArray();
+                Assert.Equal(new[] { "Compare", "Search", "TTD", "TTR" }, tabs.OrderBy(text => text));
+
+                ClickTab(form, "TTD");
+                ClickTab(form, "Search");
+                Assert.Equal("IXRARIO TTD Service Client", form.MainCaption);
+                Assert.Equal(new[] { "&File", "&Tools", "&Help" }, Texts(form.MainMenuItems));
+                Assert.IsType<TTDSearchOptions>(form.SelectedObject);
+                Assert.Equal("Disconnected", Texts(form.StatusControls)[0]);
+                Assert.Single(Descendants(form).OfType<TTDSearchControl>());
+                ToolStripItem[] searchStatus = (ToolStripItem[])form.StatusControls;
+
+                ClickTab(form, "Compare");
+                Assert.IsType<TTDCompareOptions>(form.SelectedObject);
+                Assert.Contains("&Open", ((ToolStripMenuItem)((ToolStripItem[])form.MainMenuItems)[0]).DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
+                Assert.NotSame(searchStatus[0], ((ToolStripItem[])form.StatusControls)[0]);
+                Assert.Single(Descendants(form).OfType<TTDCompareControl>());
+
+                ClickTab(form, "TTR");
+                Assert.Equal("IXRARIO TTR Service Client", form.MainCaption);
+                Assert.IsType<TTRSearchOptions>(form.SelectedObject);
+                Assert.Single(Descendants(form).OfType<TTRControl>());
+                Assert.Empty(Descendants(form).OfType<TTDControl>());
+            }
+        }
+    }
+}
