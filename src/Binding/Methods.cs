@@ -444,6 +444,9 @@ namespace IXRARIO.Expert.Remote
 
             ContextMenuStrip menuStrip = new ContextMenuStrip();
 
+            // Mono gives the items to the new menu but leaves them displayed by the previous one
+            Array.ForEach(contextMenuItems.Concat(fullContextMenuItems).ToArray(), item => { if (!ReferenceEquals(item.Owner, null)) item.Owner.Items.Remove(item); });
+
             var cellRectangle = gridView.GetCellDisplayRectangle(columnIndex, rowIndex, false);
             var mousePosition = new Point(cellRectangle.Left + location.X, cellRectangle.Top + location.Y);
 

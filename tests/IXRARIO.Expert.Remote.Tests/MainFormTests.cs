@@ -31,6 +31,7 @@ namespace IXRARIO.Expert.Remote.Tests
         {
             using (var form = new MainForm())
             {
+                form.Show();
                 string[] tabs = Descendants(form).OfType<TabStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Select(item => item.Text).ToArray();
                 Assert.Equal(new[] { "Compare", "Search", "TTD", "TTR" }, tabs.OrderBy(text => text));
 
@@ -54,6 +55,40 @@ namespace IXRARIO.Expert.Remote.Tests
                 Assert.IsType<TTRSearchOptions>(form.SelectedObject);
                 Assert.Single(Descendants(form).OfType<TTRControl>());
                 Assert.Empty(Descendants(form).OfType<TTDControl>());
+
+                // Back to TTD, which shows Compare again: its page navigator is hosted in the status strip again.
+                ClickTab(form, "TTD");
+                Assert.IsType<TTDCompareOptions>(form.SelectedObject);
+                ToolStripControlHost navigatorHost = ((ToolStripItem[])form.StatusControls).OfType<ToolStripControlHost>().Single();
+                Assert.Same(navigatorHost.GetCurrentParent(), navigatorHost.Control.Parent);
+            }
+        }
+
+        [Fact]
+        public void FileConnectShowsTheServiceURLAndFileExitCloses()
+        {
+            var form = new MainForm();
+            form.Show();
+
+            using (var connectForm = new ConnectForm())
+                Assert.Contains(SettingOptionsHolder.Instance.ServiceURL, Descendants(connectForm).OfType<TextBox>().Select(box => box.Text));
+
+            ToolStripMenuItem fileMenu = (ToolStripMenuItem)((ToolStripItem[])form.MainMenuItems)[0];
+            fileMenu.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "E&xit").PerformClick();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramsProductVersionAndCopyright()
+        {
+            using (var about = new AboutForm())
+            {
+                about.InitializeInfo();
+                string[] texts = Descendants(about).OfType<Label>().Select(label => label.Text).ToArray();
+
+                Assert.Equal("About IXRARIO Expert Remote", about.Text);
+                Assert.Contains("Version 1.0.0.0", texts);
+                Assert.Contains("Copyright \u00a9 IXRARIO", texts);
             }
         }
     }
