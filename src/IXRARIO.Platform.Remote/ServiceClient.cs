@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.Threading;
 
 namespace IXRARIO.Platform.Remote
 {
@@ -11,10 +12,16 @@ namespace IXRARIO.Platform.Remote
     {
         private ChannelFactory<T> factory_ = null;
         private List<ICommunicationObject> channels_ = new List<ICommunicationObject>();
+        private SynchronizationContext context_ = null;
 
         protected ServiceClient(ChannelFactory<T> factory)
         {
             factory_ = factory;
+
+            // Mono's HTTP channel continues its work on the caller's SynchronizationContext: on a window's thread,
+            // which waits for the reply, it never runs and the call never returns. The client calls without one.
+            context_ = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         protected T CreateWrappedChannel()
@@ -38,8 +45,15 @@ namespace IXRARIO.Platform.Remote
 
         public void Dispose()
         {
-            channels_.ForEach(Close);
-            Close(factory_);
+            try
+            {
+                channels_.ForEach(Close);
+                Close(factory_);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context_);
+            }
         }
 
         private static void Close(ICommunicationObject communicationObject)

@@ -32,10 +32,10 @@ namespace IXRARIO.Expert.Remote.Tests
             using (var form = new MainForm())
             {
                 form.Show();
+                ClickTab(form, "TTD");
                 string[] tabs = Descendants(form).OfType<TabStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Select(item => item.Text).ToArray();
                 Assert.Equal(new[] { "Compare", "Search", "TTD", "TTR" }, tabs.OrderBy(text => text));
 
-                ClickTab(form, "TTD");
                 ClickTab(form, "Search");
                 Assert.Equal("IXRARIO TTD Service Client", form.MainCaption);
                 Assert.Equal(new[] { "&File", "&Tools", "&Help" }, Texts(form.MainMenuItems));

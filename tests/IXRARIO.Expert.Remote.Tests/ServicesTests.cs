@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using IXRARIO.Platform.Common;
 using IXRARIO.Services.Stub;
@@ -229,6 +230,28 @@ namespace IXRARIO.Expert.Remote.Tests
                 object[][] refcodes = client.GetRefcode(connectionID, machineName_, rows.Select(row => (Guid)row[0]).ToArray(), 0, 10, out totalCount).ToArray();
                 Assert.Equal(new[] { "HVIUMH08", "YKKAWR05", "HZIRNJ04", "OBLTTZ01" }, Column(refcodes, 2));
                 Assert.All(refcodes, refcode => Assert.Equal("pcu", refcode[0]));
+            }
+        }
+
+        [Fact]
+        public void ClientsCallWithoutTheWindowsSynchronizationContext()
+        {
+            // Mono's HTTP channel would continue on it, on the window's thread that waits for the reply: the call would never return.
+            var windowContext = new WindowsFormsSynchronizationContext();
+            SynchronizationContext.SetSynchronizationContext(windowContext);
+            try
+            {
+                using (var client = new SOAPTTRClient(url_))
+                {
+                    Assert.Null(SynchronizationContext.Current);
+                    int totalCount;
+                    client.Search(Login("guest", "guest"), machineName_, "dia", (int)ComparisonMode.EQUAL, 0, 10, false, out totalCount);
+                }
+                Assert.Same(windowContext, SynchronizationContext.Current);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
             }
         }
     }
