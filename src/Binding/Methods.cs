@@ -402,7 +402,8 @@ namespace IXRARIO.Expert.Remote
             if (ReferenceEquals(gridView, null))
                 throw new ArgumentNullException("gridView");
 
-            if (gridView.GetCellCount(DataGridViewElementStates.Selected) < 1)
+            // Mono counts no cell of a selected full row by its state; SelectedCells counts them on both
+            if (gridView.SelectedCells.Count < 1)
                 return;
 
             // Add the selection to the clipboard.

@@ -27,5 +27,12 @@ namespace IXRARIO.Expert.Remote
             if (!ReferenceEquals(Owner, null) && !ReferenceEquals(parent, null) && !ReferenceEquals(Control.Parent, parent))
                 parent.Controls.Add(Control);
         }
+
+        // Mono's host disposes its control from the finalizer too, after the display has gone: only when disposing
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                base.Dispose(disposing);
+        }
     }
 }
