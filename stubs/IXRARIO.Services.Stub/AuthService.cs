@@ -1,8 +1,9 @@
 // Stand-in for the IXRARIO remote services (Auth, TTD, TTR): the Auth service.
 using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 
-using IXRARIO.Expert.Remote;
 using IXRARIO.Platform.Remote;
 
 namespace IXRARIO.Services.Stub
@@ -67,7 +68,9 @@ namespace IXRARIO.Services.Stub
         {
             try
             {
-                return Methods.GetStringFromBinaryFormat(newToken);
+                // The client sends the new password as a BinaryFormatter string, base-64 encoded
+                using (var stream = new MemoryStream(Convert.FromBase64String(newToken)))
+                    return (string)new BinaryFormatter().Deserialize(stream);
             }
             catch (Exception)
             {

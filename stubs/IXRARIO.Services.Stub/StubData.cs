@@ -3,10 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
 
-using IXRARIO.Expert.Remote;
 using IXRARIO.Platform.Remote;
 
 namespace IXRARIO.Services.Stub
@@ -131,10 +131,14 @@ namespace IXRARIO.Services.Stub
 
         #region Accounts and connections
 
+        /// <summary>
+        /// Whether hash is the MD5 hash of the ASCII text, written as a Guid, as the client sends account and password.
+        /// </summary>
         private static bool HashEquals(string hash, string text)
         {
-            return !ReferenceEquals(hash, null)
-                && string.Equals(hash, Methods.GetStringMD5Hash(Encoding.ASCII, text), StringComparison.OrdinalIgnoreCase);
+            using (MD5 md5 = MD5.Create())
+                return !ReferenceEquals(hash, null)
+                    && string.Equals(hash, new Guid(md5.ComputeHash(Encoding.ASCII.GetBytes(text))).ToString(), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

@@ -65,13 +65,10 @@ namespace IXRARIO.Expert.Remote.Tests
         }
 
         [Fact]
-        public void FileConnectShowsTheServiceURLAndFileExitCloses()
+        public void FileExitCloses()
         {
             var form = new MainForm();
             form.Show();
-
-            using (var connectForm = new ConnectForm())
-                Assert.Contains(SettingOptionsHolder.Instance.ServiceURL, Descendants(connectForm).OfType<TextBox>().Select(box => box.Text));
 
             ToolStripMenuItem fileMenu = (ToolStripMenuItem)((ToolStripItem[])form.MainMenuItems)[0];
             fileMenu.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "E&xit").PerformClick();

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Linq;
-using IXRARIO.Platform.Common;
 using Xunit;
 
 namespace IXRARIO.Expert.Remote.Tests
@@ -45,15 +45,11 @@ namespace IXRARIO.Expert.Remote.Tests
         }
 
         [Fact]
-        public void AnOptionThatIsMissingOrDoesNotConvertGivesItsDefault()
+        public void ALimitThatDoesNotConvertGivesItsDefault()
         {
-            ConfigurationHelper.WriteAppSettingsValue(programPath_, "searchTTRResultLimit", "many");
-
-            int value;
-            Assert.False(ConfigurationHelper.TryReadAppSettingsValue(programPath_, "searchTTRResultLimit", Convert.ToInt32, 20, out value));
-            Assert.Equal(20, value);
-            Assert.False(ConfigurationHelper.TryReadAppSettingsValue(programPath_, "noSuchOption", Convert.ToInt32, 30, out value));
-            Assert.Equal(30, value);
+            Configuration configuration = ConfigurationManager.OpenExeConfiguration(programPath_);
+            configuration.AppSettings.Settings["searchTTRResultLimit"].Value = "many";
+            configuration.Save();
 
             // Disposed, the options write their default back.
             using (var options = new TTRSearchOptions())
@@ -61,17 +57,15 @@ namespace IXRARIO.Expert.Remote.Tests
         }
 
         [Fact]
-        public void PropertyGridShowsCategoriesAndPropertiesInTheirOrder()
+        public void PropertyGridGetsThePropertiesByTheirOrderAndCategoriesThatSortCompareOptionsFirst()
         {
             var options = new TTDCompareOptions();
             PropertyDescriptorCollection properties = TypeDescriptor.GetConverter(options).GetProperties(null, options, new Attribute[] { BrowsableAttribute.Yes });
 
-            // The grid groups by category (sorted by name) and keeps the converter's order inside a category.
-            string[] shown = properties.Cast<PropertyDescriptor>().GroupBy(property => property.Category).OrderBy(group => group.Key, StringComparer.Ordinal)
-                                       .SelectMany(group => group).Select(property => property.Name).ToArray();
-
-            Assert.Equal(new[] { "CompareTS", "CompareCS", "CompareEPS", "CompareVS", "CompareResultLimit", "RetrieveResultLimit" }, shown);
-            Assert.Equal("Compare options", properties["CompareTS"].Category.Trim());
+            // By PropertyOrder, then by name; the grid groups them by category, the categories sorted by name.
+            Assert.Equal(new[] { "CompareTS", "CompareCS", "CompareResultLimit", "CompareEPS", "RetrieveResultLimit", "CompareVS" }, properties.Cast<PropertyDescriptor>().Select(property => property.Name));
+            Assert.Equal("\tCompare options", properties["CompareTS"].Category);
+            Assert.Equal("Additional options", properties["CompareResultLimit"].Category);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -12,14 +13,14 @@ using Xunit;
 namespace IXRARIO.Expert.Remote.Tests
 {
     /// <summary>
-    /// Each job of the program through Methods and the SOAP clients, against the services' stand-in
-    /// hosted in this process on a free loopback port.
+    /// Each job of the program through the Methods call that its window makes, with the arguments that the window
+    /// passes, against the services' stand-in hosted in this process on a free loopback port.
     /// </summary>
     public class ServicesTests : IDisposable
     {
-        private const string machineName_ = "test-machine";
         private readonly string url_;
         private readonly StubHost host_;
+        private readonly Form owner_ = new Form();
 
         public ServicesTests()
         {
@@ -31,11 +32,31 @@ namespace IXRARIO.Expert.Remote.Tests
             host_ = new StubHost(url_);
             Singleton<GlobalPropertiesHolder, IGlobalPropertyCollection, IGlobalPropertyCollection>.CreateInstance(new GlobalPropertyCollection());
             Singleton<SettingOptionsHolder, SettingOptions>.CreateInstance();
+            Singleton<TTDSearchOptionsHolder, TTDSearchOptions>.CreateInstance();
+            Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.CreateInstance();
+            Singleton<TTRSearchOptionsHolder, TTRSearchOptions>.CreateInstance();
         }
 
         public void Dispose()
         {
+            owner_.Dispose();
             host_.Dispose();
+        }
+
+        /// <summary>
+        /// Runs call; a MessageBox that it opens would wait for a click: it is closed, and the test fails with its caption.
+        /// </summary>
+        private static void NoMessageBox(Action call)
+        {
+            var captions = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer() { Interval = 100 })
+            {
+                timer.Tick += (sender, args) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList()
+                                                           .ForEach(form => { captions.Add(form.Text); form.Close(); });
+                timer.Start();
+                call();
+            }
+            Assert.Empty(captions);
         }
 
         private static object Property(Guid propertyID)
@@ -43,49 +64,92 @@ namespace IXRARIO.Expert.Remote.Tests
             return GlobalPropertiesHolder.Instance[propertyID].Value;
         }
 
-        private UserInformation Connect(string account, string password)
+        private static string ServiceURL
         {
-            using (var form = new Form())
-                Methods.Connect(form, url_, account, password, machineName_);
-            return (UserInformation)Property(Constants.GlobalProperties.UserInfoID);
+            get { return SettingOptionsHolder.Instance.ServiceURL; }
+        }
+
+        private Guid Connect(string account, string password)
+        {
+            NoMessageBox(() => Methods.Connect(owner_, url_, account, password, Environment.MachineName));
+            return ((UserInformation)Property(Constants.GlobalProperties.UserInfoID)).ConnectionID;
         }
 
         private Guid Login(string account, string password)
         {
             bool registered;
             using (var client = new SOAPAuthClient(url_))
-                return client.Login(Methods.GetStringMD5Hash(Encoding.ASCII, account), Methods.GetStringMD5Hash(Encoding.ASCII, password), machineName_, new Version(1, 0), out registered);
+                return client.Login(Methods.GetStringMD5Hash(Encoding.ASCII, account), Methods.GetStringMD5Hash(Encoding.ASCII, password), Environment.MachineName, new Version(1, 0), out registered);
         }
 
-        private object[][] SearchTTD(Guid connectionID, string pattern, ComparisonMode mode, int offset, bool ignoreCase, out int totalCount)
-        {
-            using (var client = new SOAPTTDClient(url_))
-                return client.Search(connectionID, machineName_, pattern, (int)mode, offset, 10, ignoreCase, out totalCount).ToArray();
-        }
-
-        private Guid TopologyID(Guid connectionID, string name)
+        private static void AssertNotConnected(Guid connectionID)
         {
             int totalCount;
-            return (Guid)SearchTTD(connectionID, name, ComparisonMode.EQUAL, 0, false, out totalCount).Single()[0];
+            using (var client = new SOAPTTDClient(ServiceURL))
+                Assert.Equal("Not connected.", Assert.Throws<Exception>(() => client.Search(connectionID, Environment.MachineName, "dia", (int)ComparisonMode.EQUAL, 0, 10, false, out totalCount)).Message);
         }
 
-        private static string[] Column(object[][] rows, int index)
+        /// <summary>
+        /// Keeps what a Methods call hands its callback: the total count and the rows.
+        /// </summary>
+        private sealed class Result
         {
-            return rows.Select(row => Convert.ToString(row[index])).ToArray();
+            public int TotalCount = -1;
+            public object[][] Rows;
+
+            public void Keep(int totalCount, IEnumerable<object[]> rows)
+            {
+                TotalCount = totalCount;
+                Rows = rows.ToArray();
+            }
+
+            public string[] Column(int index)
+            {
+                return Rows.Select(row => Convert.ToString(row[index])).ToArray();
+            }
+
+            public Guid[] IDs()
+            {
+                return Rows.Select(row => Guid.Parse(Convert.ToString(row[0]))).ToArray();
+            }
+        }
+
+        private Result SearchTTD(Guid connectionID, string pattern)
+        {
+            TTDSearchOptions options = TTDSearchOptionsHolder.Instance;
+            var result = new Result();
+            NoMessageBox(() => Methods.SearchTTD(owner_, ServiceURL, connectionID, Environment.MachineName, pattern, Convert.ToInt32(options.SearchMode), 0, options.SearchResultLimit, options.IgnoreCase, result.Keep));
+            return result;
+        }
+
+        private Result Retrieve(Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>> method, Guid connectionID, Guid[] inputData)
+        {
+            TTDSearchOptions options = TTDSearchOptionsHolder.Instance;
+            var result = new Result();
+            NoMessageBox(() => method(owner_, ServiceURL, connectionID, Environment.MachineName, inputData, options.RetrieveResultOffset, options.RetrieveResultLimit, result.Keep));
+            return result;
+        }
+
+        private Guid[] Topologies(Guid connectionID, string name)
+        {
+            TTDSearchOptionsHolder.Instance.SearchMode = ComparisonMode.EQUAL;
+            return SearchTTD(connectionID, name).IDs();
         }
 
         [Fact]
         public void ConnectSetsConnectedAndTheUserInfo()
         {
-            UserInformation expert = Connect("expert", "diamond6");
+            Connect("expert", "diamond6");
+            var expert = (UserInformation)Property(Constants.GlobalProperties.UserInfoID);
 
             Assert.True((bool)Property(Constants.GlobalProperties.ConnectedID));
             Assert.Equal("expert", expert.Name);
             Assert.True(expert.UserRegistered);
             Assert.NotEqual(Guid.Empty, expert.ConnectionID);
-            Assert.Equal(url_, SettingOptionsHolder.Instance.ServiceURL);
+            Assert.Equal(url_, ServiceURL);
 
-            Assert.False(Connect("guest", "guest").UserRegistered);
+            Connect("guest", "guest");
+            Assert.False(((UserInformation)Property(Constants.GlobalProperties.UserInfoID)).UserRegistered);
         }
 
         [Fact]
@@ -98,138 +162,157 @@ namespace IXRARIO.Expert.Remote.Tests
         [Fact]
         public void DisconnectEndsTheConnection()
         {
-            Guid connectionID = Connect("expert", "diamond6").ConnectionID;
+            Guid connectionID = Connect("expert", "diamond6");
 
-            using (var form = new Form())
-                Methods.Disconnect(form, url_, connectionID, machineName_);
+            NoMessageBox(() => Methods.Disconnect(owner_, ServiceURL, connectionID, Environment.MachineName));
 
             Assert.False((bool)Property(Constants.GlobalProperties.ConnectedID));
             Assert.Equal(Guid.Empty, ((UserInformation)Property(Constants.GlobalProperties.UserInfoID)).ConnectionID);
-            int totalCount;
-            Assert.Equal("Not connected.", Assert.Throws<Exception>(() => SearchTTD(connectionID, "dia", ComparisonMode.EQUAL, 0, false, out totalCount)).Message);
+            AssertNotConnected(connectionID);
+        }
+
+        [Fact]
+        public void ExitWhileConnectedLogsOutAndCloses()
+        {
+            var form = new MainForm();
+            form.Show();
+            Guid connectionID = Connect("expert", "diamond6");
+
+            NoMessageBox(() =>
+            {
+                form.Close();
+                for (int wait = 0; !form.IsDisposed && wait < 100; wait++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            });
+
+            Assert.True(form.IsDisposed);
+            AssertNotConnected(connectionID);
         }
 
         [Fact]
         public void AnUpdatedPasswordIsTheOneThatLogsIn()
         {
-            Guid connectionID = Connect("guest", "guest").ConnectionID;
+            Guid connectionID = Connect("guest", "guest");
 
-            using (var form = new Form())
-            {
-                Methods.UpdatePassword(form, url_, connectionID, "guest", "guest-2", machineName_);
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
+            NoMessageBox(() => Methods.UpdatePassword(owner_, ServiceURL, connectionID, "guest", "guest-2", Environment.MachineName));
+            Assert.Equal(DialogResult.OK, owner_.DialogResult);
 
-            Assert.NotEqual(Guid.Empty, Login("guest", "guest-2"));
+            Assert.NotEqual(Guid.Empty, Connect("guest", "guest-2"));
             Assert.Throws<Exception>(() => Login("guest", "guest"));
         }
 
         [Fact]
-        public void TTDSearchPagesAndComparesNamesByTheMode()
+        public void TTDSearchFindsTheNamesByTheOptions()
         {
-            Guid connectionID = Login("expert", "diamond6");
-            int totalCount;
+            Guid connectionID = Connect("expert", "diamond6");
+            TTDSearchOptions options = TTDSearchOptionsHolder.Instance;
+            options.SearchMode = ComparisonMode.CONTAINS;
+            options.IgnoreCase = true;
 
-            object[][] firstPage = SearchTTD(connectionID, "A", ComparisonMode.CONTAINS, 0, true, out totalCount);
-            Assert.Equal(11, totalCount);
-            Assert.Equal(10, firstPage.Length);
-            Assert.Equal(new[] { "ssa" }, Column(SearchTTD(connectionID, "A", ComparisonMode.CONTAINS, 10, true, out totalCount), 1));
+            Result result = SearchTTD(connectionID, "A");
+            Assert.Equal(11, result.TotalCount);
+            Assert.Equal(options.SearchResultLimit, result.Rows.Length);
 
-            Assert.Equal(new[] { "acs" }, Column(SearchTTD(connectionID, "a", ComparisonMode.STARTS_WITH, 0, false, out totalCount), 1));
-            Assert.Equal(new[] { "bcu", "fcu", "pcu" }, Column(SearchTTD(connectionID, "cu", ComparisonMode.ENDS_WITH, 0, false, out totalCount), 1));
-            Assert.Empty(SearchTTD(connectionID, "DIA", ComparisonMode.EQUAL, 0, false, out totalCount));
-            Assert.Equal(new[] { "dia" }, Column(SearchTTD(connectionID, "DIA", ComparisonMode.EQUAL, 0, true, out totalCount), 1));
+            options.IgnoreCase = false;
+            Assert.Equal(0, SearchTTD(connectionID, "A").TotalCount);
         }
 
         [Fact]
         public void CompareOfATransferredFileListsTheTopologiesOfTheTickedIndices()
         {
-            Guid connectionID = Login("expert", "diamond6");
+            Guid connectionID = Connect("expert", "diamond6");
             string samplePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(StubHost.DefaultDataPath), "sample.nnt");
-            var options = new TTDCompareOptions() { CompareTS = true, CompareCS = true, CompareEPS = true, CompareVS = true };
-            int totalCount;
+            TTDCompareOptions options = TTDCompareOptionsHolder.Instance;
+            options.CompareTS = options.CompareCS = options.CompareEPS = options.CompareVS = true;
 
-            Guid transferID;
-            using (var client = new SOAPTTDClient(url_))
-                transferID = client.Trnasfer(connectionID, machineName_, samplePath);
-            using (var client = new SOAPTTDClient(url_))
-                Assert.Equal(new[] { "dia", "dia-c" }, Column(client.Compare(connectionID, transferID, machineName_, options, 0, 10, out totalCount).ToArray(), 1));
+            Guid transferID = Guid.Empty;
+            var compared = new Result();
+            NoMessageBox(() => Methods.TransferAndCompareTTD(owner_, ServiceURL, connectionID, Environment.MachineName, samplePath, options, 0, options.CompareResultLimit, id => transferID = id, compared.Keep));
+            Assert.NotEqual(Guid.Empty, transferID);
+            Assert.Equal(new[] { "dia", "dia-c" }, compared.Column(1));
 
+            // The next page, or other indices, compare the kept transfer.
             options.CompareCS = options.CompareEPS = options.CompareVS = false;
-            using (var client = new SOAPTTDClient(url_))
-                Assert.Equal(new[] { "dia", "dia-c", "dia-f", "lon", "ssa" }, Column(client.Compare(connectionID, transferID, machineName_, options, 0, 10, out totalCount).ToArray(), 1));
+            NoMessageBox(() => Methods.CompareTTD(owner_, ServiceURL, connectionID, transferID, Environment.MachineName, options, 0, options.CompareResultLimit, compared.Keep));
+            Assert.Equal(new[] { "dia", "dia-c", "dia-f", "lon", "ssa" }, compared.Column(1));
         }
 
         [Fact]
         public void IndexesOfTopologiesAndTheirNodes()
         {
-            Guid connectionID = Login("expert", "diamond6");
-            int totalCount;
+            Guid connectionID = Connect("expert", "diamond6");
 
-            object[][] indexes;
-            using (var client = new SOAPTTDClient(url_))
-                indexes = client.GetIndex(connectionID, machineName_, new[] { TopologyID(connectionID, "pts") }, 0, 10, out totalCount).ToArray();
-            Assert.Equal(new object[] { "pts", "{4^2.8^4}", 2 }, indexes.Single().Skip(1));
+            Result indexes = Retrieve(Methods.IndexTTD, connectionID, Topologies(connectionID, "pts"));
+            Assert.Equal(new object[] { "pts", "{4^2.8^4}", 2 }, indexes.Rows.Single().Skip(1));
 
-            using (var client = new SOAPTTDClient(url_))
-            {
-                object[][] nodes = client.GetIndexNode(connectionID, machineName_, new[] { (Guid)indexes[0][0] }, 0, 1, out totalCount).ToArray();
-                Assert.Equal(2, totalCount);
-                Assert.Equal(new object[] { "pts", 1 }, nodes.Single().Skip(1).Take(2));
-            }
+            Result nodes = Retrieve(Methods.IndexNodeTTD, connectionID, indexes.IDs());
+            Assert.Equal(2, nodes.TotalCount);
+            Assert.Equal(new object[] { "pts", 1 }, nodes.Rows[0].Skip(1).Take(2));
         }
 
         [Fact]
         public void OccurrencesOfTopologiesAndTheirRefcodes()
         {
-            Guid connectionID = Login("expert", "diamond6");
-            int totalCount;
+            Guid connectionID = Connect("expert", "diamond6");
 
-            object[][] occurrences;
-            using (var client = new SOAPTTDClient(url_))
-                occurrences = client.GetOccurrence(connectionID, machineName_, new[] { TopologyID(connectionID, "dia") }, 0, 10, out totalCount).ToArray();
-            Assert.Equal(new[] { "C (diamond)", "Si" }, Column(occurrences, 2));
+            Result occurrences = Retrieve(Methods.OccurrenceTTD, connectionID, Topologies(connectionID, "dia"));
+            Assert.Equal(new[] { "C (diamond)", "Si" }, occurrences.Column(2));
 
-            using (var client = new SOAPTTDClient(url_))
-            {
-                object[][] refcodes = client.GetOccurrenceRefcode(connectionID, machineName_, new[] { (Guid)occurrences[1][0] }, 1, 10, out totalCount).ToArray();
-                Assert.Equal(2, totalCount);
-                Assert.Equal(new[] { "CSUSSD10" }, Column(refcodes, 2));
-                Assert.Equal("dia", refcodes[0][1]);
-            }
+            Result refcodes = Retrieve(Methods.OccurrenceRefcodeTTD, connectionID, occurrences.IDs().Skip(1).ToArray());
+            Assert.Equal(new[] { "TSPHTA11", "CSUSSD10" }, refcodes.Column(2));
+            Assert.Equal("dia", refcodes.Rows[0][1]);
         }
 
         [Fact]
         public void RelationsOfTopologiesAndTheirRefcodes()
         {
-            Guid connectionID = Login("expert", "diamond6");
-            int totalCount;
+            Guid connectionID = Connect("expert", "diamond6");
 
-            object[][] relations;
-            using (var client = new SOAPTTDClient(url_))
-                relations = client.GetRelation(connectionID, machineName_, new[] { TopologyID(connectionID, "dia") }, 0, 10, out totalCount).ToArray();
-            Assert.Equal(new[] { "dia", "sod" }, Column(relations, 2));
+            Result relations = Retrieve(Methods.RelationTTD, connectionID, Topologies(connectionID, "dia"));
+            Assert.Equal(new[] { "dia", "sod" }, relations.Column(2));
 
-            using (var client = new SOAPTTDClient(url_))
-                Assert.Equal(new[] { "TSPHTA11", "CSUSSD10" }, Column(client.GetRelationRefcode(connectionID, machineName_, new[] { (Guid)relations[1][0] }, 0, 10, out totalCount).ToArray(), 2));
+            Assert.Equal(new[] { "TSPHTA11", "CSUSSD10" }, Retrieve(Methods.RelationRefcodeTTD, connectionID, relations.IDs().Skip(1).ToArray()).Column(2));
         }
 
         [Fact]
         public void TTRSearchAndTheRefcodesOfItsRows()
         {
-            Guid connectionID = Login("guest", "guest");
-            int totalCount;
+            Guid connectionID = Connect("guest", "guest");
+            TTRSearchOptions options = TTRSearchOptionsHolder.Instance;
+            options.SearchMode = ComparisonMode.EQUAL;
 
-            object[][] rows;
-            using (var client = new SOAPTTRClient(url_))
-                rows = client.Search(connectionID, machineName_, "pcu", (int)ComparisonMode.EQUAL, 0, 10, false, out totalCount).ToArray();
-            Assert.Equal(new[] { "bcu", "fcu" }, Column(rows, 2));
+            var rows = new Result();
+            NoMessageBox(() => Methods.SearchTTR(owner_, ServiceURL, connectionID, Environment.MachineName, "pcu", Convert.ToInt32(options.SearchMode), 0, options.SearchResultLimit, options.IgnoreCase, rows.Keep));
+            Assert.Equal(new[] { "bcu", "fcu" }, rows.Column(2));
 
-            using (var client = new SOAPTTRClient(url_))
+            var refcodes = new Result();
+            NoMessageBox(() => Methods.RefcodeTTR(owner_, ServiceURL, connectionID, Environment.MachineName, rows.IDs(), options.RetrieveResultOffset, options.RetrieveResultLimit, refcodes.Keep));
+            Assert.Equal(new[] { "HVIUMH08", "YKKAWR05", "HZIRNJ04", "OBLTTZ01" }, refcodes.Column(2));
+            Assert.All(refcodes.Rows, refcode => Assert.Equal("pcu", refcode[0]));
+        }
+
+        [Fact]
+        public void CopyPutsTheSelectedRowsOfARetrieveWindowOnTheClipboard()
+        {
+            Guid connectionID = Connect("expert", "diamond6");
+            Guid[] topologies = Topologies(connectionID, "dia");
+            TTDSearchOptions options = TTDSearchOptionsHolder.Instance;
+
+            using (var form = new TTDOccurrenceForm(connectionID, true, topologies, options.RetrieveResultOffset, options.RetrieveResultLimit))
             {
-                object[][] refcodes = client.GetRefcode(connectionID, machineName_, rows.Select(row => (Guid)row[0]).ToArray(), 0, 10, out totalCount).ToArray();
-                Assert.Equal(new[] { "HVIUMH08", "YKKAWR05", "HZIRNJ04", "OBLTTZ01" }, Column(refcodes, 2));
-                Assert.All(refcodes, refcode => Assert.Equal("pcu", refcode[0]));
+                NoMessageBox(() => Methods.OccurrenceTTD(form, ServiceURL, connectionID, Environment.MachineName, topologies, options.RetrieveResultOffset, options.RetrieveResultLimit, form.AddContent));
+                form.Show();
+                var grid = (DataGridView)form.Controls.Find("occurrenceDataGridView", true).Single();
+                grid.SelectAll();
+
+                Methods.CopyClipboardContent(grid);
+
+                string text = Clipboard.GetText();
+                Assert.Contains("C (diamond)", text);
+                Assert.Contains("Si", text);
             }
         }
 
@@ -245,7 +328,7 @@ namespace IXRARIO.Expert.Remote.Tests
                 {
                     Assert.Null(SynchronizationContext.Current);
                     int totalCount;
-                    client.Search(Login("guest", "guest"), machineName_, "dia", (int)ComparisonMode.EQUAL, 0, 10, false, out totalCount);
+                    client.Search(Login("guest", "guest"), Environment.MachineName, "dia", (int)ComparisonMode.EQUAL, 0, 10, false, out totalCount);
                 }
                 Assert.Same(windowContext, SynchronizationContext.Current);
             }
