@@ -21,7 +21,6 @@ namespace IXRARIO.Expert.Remote
             productLabel.Text = GetAttribute<AssemblyProductAttribute>(assembly).Product;
             versionLabel.Text = String.Format("Version {0}", assembly.GetName().Version);
             copyrightLabel.Text = GetAttribute<AssemblyCopyrightAttribute>(assembly).Copyright;
-            descriptionLabel.Text = "Client of the IXRARIO remote services: TTD search and compare, TTR search.";
             Text = String.Format("About {0}", productLabel.Text);
         }
 
@@ -46,7 +45,6 @@ namespace IXRARIO.Expert.Remote
         private System.Windows.Forms.Label productLabel;
         private System.Windows.Forms.Label versionLabel;
         private System.Windows.Forms.Label copyrightLabel;
-        private System.Windows.Forms.Label descriptionLabel;
         private System.Windows.Forms.Button okButton;
 
         private void InitializeComponent()
@@ -55,7 +53,6 @@ namespace IXRARIO.Expert.Remote
             this.productLabel = new System.Windows.Forms.Label();
             this.versionLabel = new System.Windows.Forms.Label();
             this.copyrightLabel = new System.Windows.Forms.Label();
-            this.descriptionLabel = new System.Windows.Forms.Label();
             this.okButton = new System.Windows.Forms.Button();
             this.infoLayoutPanel.SuspendLayout();
             this.SuspendLayout();
@@ -67,7 +64,6 @@ namespace IXRARIO.Expert.Remote
             this.infoLayoutPanel.Controls.Add(this.productLabel, 0, 0);
             this.infoLayoutPanel.Controls.Add(this.versionLabel, 0, 1);
             this.infoLayoutPanel.Controls.Add(this.copyrightLabel, 0, 2);
-            this.infoLayoutPanel.Controls.Add(this.descriptionLabel, 0, 3);
             this.infoLayoutPanel.Controls.Add(this.okButton, 0, 4);
             this.infoLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.infoLayoutPanel.Location = new System.Drawing.Point(9, 9);
@@ -105,13 +101,6 @@ namespace IXRARIO.Expert.Remote
             this.copyrightLabel.TabIndex = 2;
             this.copyrightLabel.Text = "Copyright";
             this.copyrightLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // descriptionLabel
-            // 
-            this.descriptionLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.descriptionLabel.Name = "descriptionLabel";
-            this.descriptionLabel.TabIndex = 3;
-            this.descriptionLabel.Text = "Description";
             // 
             // okButton
             // 

@@ -161,13 +161,8 @@ namespace IXRARIO.Expert.Remote
                 controlToHide_.Visible = true;
                 state_ = SplitterState.Expanding;
             }
-            if (useAnimations_)
-            {
-                timer_.Interval = Math.Max(1, animationDelay_);
-                timer_.Start();
-            }
-            else
-                Step(expandedSize_);
+            timer_.Interval = Math.Max(1, animationDelay_);
+            timer_.Start();
         }
 
         // Moves the size of ControlToHide by step pixels towards 0 or its expanded size
@@ -178,14 +173,6 @@ namespace IXRARIO.Expert.Remote
             int next = size < target ? Math.Min(target, size + Math.Max(1, step)) : Math.Max(target, size - Math.Max(1, step));
             animatedSize_ = next;
             ControlSize = next;
-            Form form = FindForm();
-            if (expandParentForm_ && !ReferenceEquals(form, null))
-            {
-                if (IsHorizontal)
-                    form.Height += next - size;
-                else
-                    form.Width += next - size;
-            }
             if (next != target)
                 return;
             timer_.Stop();
@@ -213,32 +200,11 @@ namespace IXRARIO.Expert.Remote
             int end = (IsHorizontal ? grip.Right : grip.Bottom) - arrowLength_;
             DrawArrow(g, start - arrowLength_ / 2, across);
             DrawArrow(g, end + arrowLength_ / 2, across);
-            if (visualStyle_ == VisualStyles.Win9x)
+            // Every caller draws the DoubleDots style
+            for (int along = start; along + 2 <= end; along += 4)
             {
-                g.FillRectangle(SystemBrushes.ControlLightLight, Mark(start, across - 1, end - start, 1));
-                g.FillRectangle(SystemBrushes.ControlDark, Mark(start, across, end - start, 1));
-                return;
-            }
-            int spacing = visualStyle_ == VisualStyles.Mozilla || visualStyle_ == VisualStyles.Lines ? 3 : 4;
-            for (int along = start; along + 2 <= end; along += spacing)
-            {
-                switch (visualStyle_)
-                {
-                    case VisualStyles.Mozilla:
-                        g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across - 1, 1, 2));
-                        break;
-                    case VisualStyles.XP:
-                        g.FillRectangle(SystemBrushes.ControlLightLight, Mark(along + 1, across, 2, 2));
-                        g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across - 1, 2, 2));
-                        break;
-                    case VisualStyles.DoubleDots:
-                        g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across - 3, 2, 2));
-                        g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across + 1, 2, 2));
-                        break;
-                    default:
-                        g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across - 2, 1, 4));
-                        break;
-                }
+                g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across - 3, 2, 2));
+                g.FillRectangle(SystemBrushes.ControlDark, Mark(along, across + 1, 2, 2));
             }
         }
 

@@ -13,8 +13,6 @@ namespace IXRARIO.Expert.Remote
 
         private float percentage_ = 0F;
         private int position_ = 0;
-        private RotationTypes rotation_ = RotationTypes.CLOCKWISE;
-        private TextDisplayModes textDisplayMode_ = TextDisplayModes.PERCENTAGE;
         private Timer timer_ = null;
 
         public ProgressIndicator()
@@ -24,7 +22,7 @@ namespace IXRARIO.Expert.Remote
             timer_.Interval = 100;
             timer_.Tick += (sender, args) =>
             {
-                position_ = (position_ + (int)rotation_ + circleCount_) % circleCount_;
+                position_ = (position_ + 1) % circleCount_;
                 Invalidate();
             };
         }
@@ -51,7 +49,7 @@ namespace IXRARIO.Expert.Remote
             for (int i = 0; i < circleCount_; i++)
             {
                 // Distance behind the highlighted circle, against the direction of rotation
-                int distance = (((position_ - i) * (int)rotation_) % circleCount_ + circleCount_) % circleCount_;
+                int distance = ((position_ - i) % circleCount_ + circleCount_) % circleCount_;
                 int alpha = distance <= tailLength_ ? 255 - distance * 200 / (tailLength_ + 1) : 40;
                 double angle = 2 * Math.PI * i / circleCount_ - Math.PI / 2;
                 float x = center.X + radius * (float)Math.Cos(angle) - circle / 2F;
@@ -59,9 +57,7 @@ namespace IXRARIO.Expert.Remote
                 using (SolidBrush brush = new SolidBrush(Color.FromArgb(alpha, SystemColors.Highlight)))
                     e.Graphics.FillEllipse(brush, x, y, circle, circle);
             }
-            string text = (textDisplayMode_ & TextDisplayModes.PERCENTAGE) != 0 && percentage_ > 0F ? string.Format("{0:0}%", percentage_) : string.Empty;
-            if ((textDisplayMode_ & TextDisplayModes.TEXT) != 0)
-                text = (Text + " " + text).Trim();
+            string text = percentage_ > 0F ? string.Format("{0:0}%", percentage_) : string.Empty;
             TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
 

@@ -1,6 +1,5 @@
 #region Using directives.
 using System;
-using System.ComponentModel;
 using IXRARIO.Platform.Common;
 #endregion
 
@@ -12,9 +11,6 @@ namespace IXRARIO.Expert.Remote
     /// <remarks>
     /// The service URL is written back to the configuration file when it changed.
     /// </remarks>
-    [
-    TypeConverter(typeof(PropertySorter))
-    ]
     internal class SettingOptions : IDisposable
     {
         #region Implementation of IDisposable
@@ -61,12 +57,6 @@ namespace IXRARIO.Expert.Remote
 
         private string serviceURL_ = null;
 
-        [
-        DisplayName("Service URL"),
-        Description("The address of the IXRARIO remote services."),
-        SortedCategory("Connection", 1, 2),
-        PropertyOrder(1)
-        ]
         public string ServiceURL
         {
             get { return serviceURL_; }
@@ -79,12 +69,6 @@ namespace IXRARIO.Expert.Remote
 
         private string authEndpoint_ = null;
 
-        [
-        DisplayName("Auth endpoint"),
-        Description("The name of the client endpoint of the Auth service."),
-        SortedCategory("Endpoints", 2, 2),
-        PropertyOrder(1)
-        ]
         public string AuthEndpoint
         {
             get { return authEndpoint_; }
@@ -92,12 +76,6 @@ namespace IXRARIO.Expert.Remote
 
         private string ttdEndpoint_ = null;
 
-        [
-        DisplayName("TTD endpoint"),
-        Description("The name of the client endpoint of the TTD service."),
-        SortedCategory("Endpoints", 2, 2),
-        PropertyOrder(2)
-        ]
         public string TTDEndpoint
         {
             get { return ttdEndpoint_; }
@@ -105,12 +83,6 @@ namespace IXRARIO.Expert.Remote
 
         private string ttrEndpoint_ = null;
 
-        [
-        DisplayName("TTR endpoint"),
-        Description("The name of the client endpoint of the TTR service."),
-        SortedCategory("Endpoints", 2, 2),
-        PropertyOrder(3)
-        ]
         public string TTREndpoint
         {
             get { return ttrEndpoint_; }
@@ -118,12 +90,6 @@ namespace IXRARIO.Expert.Remote
 
         private string ttoEndpoint_ = null;
 
-        [
-        DisplayName("TTO endpoint"),
-        Description("The name of the client endpoint of the TTO service."),
-        SortedCategory("Endpoints", 2, 2),
-        PropertyOrder(4)
-        ]
         public string TTOEndpoint
         {
             get { return ttoEndpoint_; }

@@ -1,14 +1,11 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using System.ComponentModel;
 using System.Collections.Generic;
 
 using IXRARIO.Platform.Common;
 using IXRARIO.Platform.Collections;
-using IXRARIO.Platform.Remote;
 
 namespace IXRARIO.Expert.Remote
 {

@@ -41,8 +41,6 @@ namespace IXRARIO.Expert.Remote
                 renderStyle_ = value;
                 if (value == ToolStripRenderMode.Custom)
                     Renderer = new TabRenderer();
-                else
-                    RenderMode = value;
             }
         }
 
@@ -67,10 +65,6 @@ namespace IXRARIO.Expert.Remote
         {
             get
             {
-                if (Dock == DockStyle.Bottom)
-                    return DockStyle.Top;
-                if (Dock == DockStyle.Right)
-                    return DockStyle.Left;
                 return Orientation == Orientation.Vertical ? DockStyle.Right : DockStyle.Bottom;
             }
         }
@@ -89,21 +83,6 @@ namespace IXRARIO.Expert.Remote
                 SetItemLocation(item, new Point(DisplayRectangle.Left + item.Margin.Left, y + item.Margin.Top));
                 y += item.Margin.Vertical + item.Height;
             }
-        }
-
-        protected override void OnItemAdded(ToolStripItemEventArgs e)
-        {
-            base.OnItemAdded(e);
-            TabStripButton button = e.Item as TabStripButton;
-            if (!ReferenceEquals(button, null) && (button.IsSelected || ReferenceEquals(selectedTab_, null)))
-                SelectedTab = button;
-        }
-
-        protected override void OnItemRemoved(ToolStripItemEventArgs e)
-        {
-            base.OnItemRemoved(e);
-            if (ReferenceEquals(e.Item, selectedTab_))
-                selectedTab_ = null;
         }
 
         private class TabRenderer : ToolStripRenderer
@@ -185,8 +164,6 @@ namespace IXRARIO.Expert.Remote
             {
                 // The selected (or hot) tab has the colour of the content, the others are darker
                 Color inner = button.IsSelected || button.Selected ? SystemColors.Control : Blend(SystemColors.Control, SystemColors.ControlDark);
-                if (!strip.UseVisualStyles)
-                    return new SolidBrush(inner);
                 // Gradient from a lighter outer side towards the content side
                 float[] angles = { 90F, 270F, 0F, 180F };
                 int index = Array.IndexOf(new DockStyle[] { DockStyle.Bottom, DockStyle.Top, DockStyle.Right, DockStyle.Left }, strip.ContentSide);
