@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -165,9 +164,7 @@ namespace IXRARIO.Expert.Remote
                 // The selected (or hot) tab has the colour of the content, the others are darker
                 Color inner = button.IsSelected || button.Selected ? SystemColors.Control : Blend(SystemColors.Control, SystemColors.ControlDark);
                 // Gradient from a lighter outer side towards the content side
-                float[] angles = { 90F, 270F, 0F, 180F };
-                int index = Array.IndexOf(new DockStyle[] { DockStyle.Bottom, DockStyle.Top, DockStyle.Right, DockStyle.Left }, strip.ContentSide);
-                return new LinearGradientBrush(tab, Blend(SystemColors.ControlLightLight, inner), inner, angles[index]);
+                return new LinearGradientBrush(tab, Blend(SystemColors.ControlLightLight, inner), inner, strip.ContentSide == DockStyle.Bottom ? 90F : 0F);
             }
 
             private static Color Blend(Color first, Color second)
@@ -186,15 +183,10 @@ namespace IXRARIO.Expert.Remote
                 }
             }
 
+            // The content side is Bottom or Right
             private static DockStyle Opposite(DockStyle side)
             {
-                switch (side)
-                {
-                    case DockStyle.Top: return DockStyle.Bottom;
-                    case DockStyle.Bottom: return DockStyle.Top;
-                    case DockStyle.Left: return DockStyle.Right;
-                    default: return DockStyle.Left;
-                }
+                return side == DockStyle.Bottom ? DockStyle.Top : DockStyle.Left;
             }
 
             private static void DrawEdge(Graphics graphics, Pen pen, Rectangle r, DockStyle side)
