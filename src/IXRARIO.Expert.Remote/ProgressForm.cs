@@ -60,7 +60,7 @@ namespace IXRARIO.Expert.Remote
 
     private void Execute()
     {
-      BeginInvoke(executor_, parameters_);
+      executor_.DynamicInvoke(parameters_);
       executeEvent_.Set();
     }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -73,6 +74,19 @@ namespace IXRARIO.Expert.Remote.Tests
             ToolStripMenuItem fileMenu = (ToolStripMenuItem)((ToolStripItem[])form.MainMenuItems)[0];
             fileMenu.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "E&xit").PerformClick();
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ProgressRunsItsWorkOffTheWindowThreadAndClosesWhenItIsDone()
+        {
+            int windowThread = Thread.CurrentThread.ManagedThreadId, workThread = windowThread;
+            bool done = false;
+            System.Action work = () => { Thread.Sleep(300); workThread = Thread.CurrentThread.ManagedThreadId; done = true; };
+            using (var progress = new ProgressForm(0, work))
+                progress.ShowDialog();
+
+            Assert.True(done);
+            Assert.NotEqual(windowThread, workThread);
         }
 
         [Fact]
