@@ -4,7 +4,7 @@ using IXRARIO.Platform.Common;
 
 namespace IXRARIO.Expert.Remote
 {
-    internal class StatusContorlsProperty : GlobalProperty<ToolStripItem[]>
+    internal class StatusControlsProperty : GlobalProperty<ToolStripItem[]>
     {
         protected override ToolStripItem[] ConvertValue(object value)
         {

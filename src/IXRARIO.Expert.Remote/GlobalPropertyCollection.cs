@@ -16,7 +16,7 @@ namespace IXRARIO.Expert.Remote
             RegisterProperty(Constants.GlobalProperties.MainCaptionID, new MainCaptionProperty());
             RegisterProperty(Constants.GlobalProperties.MainMenuItemsID, new MainMenuItemsProperty());
             RegisterProperty(Constants.GlobalProperties.SelectedObjectID, new SelectedObjectProperty());
-            RegisterProperty(Constants.GlobalProperties.StatusControlsID, new StatusContorlsProperty());
+            RegisterProperty(Constants.GlobalProperties.StatusControlsID, new StatusControlsProperty());
             RegisterProperty(Constants.GlobalProperties.UserInfoID, new UserInfoProperty());
         }
 
