@@ -12,12 +12,12 @@ namespace IXRARIO.Expert.Remote
         {
             InitializeComponent();
 
-            this.maxHeght_ = this.Height;
+            this.maxHeight_ = this.Height;
 
             serviceTextBox.Text = SettingOptionsHolder.Instance.ServiceURL;
         }
 
-        private Int32 maxHeght_ = 0;
+        private Int32 maxHeight_ = 0;
 
         protected override void WndProc(ref Message message)
         {
@@ -28,7 +28,7 @@ namespace IXRARIO.Expert.Remote
                 minmax.ptMinTrackSize.X = this.MinimumSize.Width;
                 minmax.ptMinTrackSize.Y = this.MinimumSize.Height;
 
-                minmax.ptMaxTrackSize.Y = this.maxHeght_;
+                minmax.ptMaxTrackSize.Y = this.maxHeight_;
 
                 Marshal.StructureToPtr(minmax, message.LParam, true);
             }

@@ -47,7 +47,7 @@ namespace IXRARIO.Expert.Remote
     /// <summary>
     /// Wyznacza maksymaln¹ wysokoœæ okna formularza.
     /// </summary>
-    private Int32 maxHeght_ = 0;
+    private Int32 maxHeight_ = 0;
 
     #endregion
 
@@ -65,7 +65,7 @@ namespace IXRARIO.Expert.Remote
       connectionID_ = connectionID;
       userName_ = userName;
       // Wyznacz maksymaln¹ wysokoœæ okna formularza.
-      maxHeght_ = Height;
+      maxHeight_ = Height;
       // Uaktualnienie 
       accountTextBox.Text = userName_;
     }
@@ -127,7 +127,7 @@ namespace IXRARIO.Expert.Remote
         var info = (MINMAXINFO)message.GetLParam(typeof(MINMAXINFO));
         info.ptMinTrackSize.X = MinimumSize.Width;
         info.ptMinTrackSize.Y = MinimumSize.Height;
-        info.ptMaxTrackSize.Y = maxHeght_;
+        info.ptMaxTrackSize.Y = maxHeight_;
         Marshal.StructureToPtr(info, message.LParam, true);
       }
       base.WndProc(ref message);

@@ -586,9 +586,9 @@ namespace IXRARIO.Expert.Remote
             if (ReferenceEquals(encoding, null))
                 throw new ArgumentNullException("encoding");
 
-            var cryptage = new MD5CryptoServiceProvider();
+            var md5 = new MD5CryptoServiceProvider();
             byte[] inputBytes = encoding.GetBytes(input);
-            byte[] hash = cryptage.ComputeHash(inputBytes);
+            byte[] hash = md5.ComputeHash(inputBytes);
             return Convert.ToString(new Guid(hash));
         }
 
@@ -607,8 +607,8 @@ namespace IXRARIO.Expert.Remote
             {
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    BinaryFormatter formater = new BinaryFormatter();
-                    formater.Serialize(ms, obj);
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(ms, obj);
                     value = ms.ToArray();
                     result = true;
                 }
@@ -626,14 +626,14 @@ namespace IXRARIO.Expert.Remote
         /// </summary>
         /// <param name="input">The input string</param>
         /// <returns>The content as base-64 encoded</returns>
-        public static string GetStringBinaryFromat(string input)
+        public static string GetStringBinaryFormat(string input)
         {
             string result = null;
 
             using (MemoryStream ms = new MemoryStream())
             {
-                BinaryFormatter formater = new BinaryFormatter();
-                formater.Serialize(ms, input);
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(ms, input);
                 result = Convert.ToBase64String(ms.ToArray());
             }
 
@@ -651,9 +651,9 @@ namespace IXRARIO.Expert.Remote
 
             using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(input)))
             {
-                BinaryFormatter formater = new BinaryFormatter();
-                formater.Binder = new CrossAssemblyBinder();
-                result = formater.Deserialize(ms);
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new CrossAssemblyBinder();
+                result = formatter.Deserialize(ms);
             }
 
             return Convert.ToString (result);
@@ -675,21 +675,21 @@ namespace IXRARIO.Expert.Remote
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                bool isAdmin = false;
-                Guid connectionId = Guid.Empty;
+                bool registered = false;
+                Guid connectionID = Guid.Empty;
 
                 using (SOAPAuthClient proxy = new SOAPAuthClient(serviceURL))
                 {
-                    connectionId = proxy.Login(
+                    connectionID = proxy.Login(
                         Methods.GetStringMD5Hash(Encoding.ASCII, account),
                         Methods.GetStringMD5Hash(Encoding.ASCII, token),
                         machineName,
                         new Version(Application.ProductVersion),
-                        out isAdmin);
+                        out registered);
                 }
 
                 GlobalPropertiesHolder.Singleton.Instance[Constants.GlobalProperties.ConnectedID].Value = true;
-                GlobalPropertiesHolder.Singleton.Instance[Constants.GlobalProperties.UserInfoID].Value = new UserInformation(connectionId, account, isAdmin);
+                GlobalPropertiesHolder.Singleton.Instance[Constants.GlobalProperties.UserInfoID].Value = new UserInformation(connectionID, account, registered);
 
                 // Updates the selected service URL
                 SettingOptionsHolder.Singleton.Instance.ServiceURL = serviceURL;
@@ -770,7 +770,7 @@ namespace IXRARIO.Expert.Remote
                 Cursor.Current = Cursors.WaitCursor;
 
                 using (SOAPAuthClient proxy = new SOAPAuthClient(serviceURL))
-                    proxy.UpdateToken(connectionID, GetStringMD5Hash(Encoding.ASCII, currentToken), GetStringBinaryFromat (newToken), machineName);
+                    proxy.UpdateToken(connectionID, GetStringMD5Hash(Encoding.ASCII, currentToken), GetStringBinaryFormat (newToken), machineName);
 
                 owner.DialogResult = DialogResult.OK;
                 owner.Close();
@@ -1025,7 +1025,7 @@ namespace IXRARIO.Expert.Remote
                 try
                 {
                     using (SOAPTTDClient proxy = new SOAPTTDClient(serviceURL))
-                        transferID = proxy.Trnasfer(connectionID, machineName, filePath);
+                        transferID = proxy.Transfer(connectionID, machineName, filePath);
 
                     transferCallback(transferID);
                 }

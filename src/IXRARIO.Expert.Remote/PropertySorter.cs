@@ -14,7 +14,7 @@ namespace IXRARIO.Expert.Remote
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
             ArrayList orderList = new ArrayList();
-            ArrayList cloknown = new ArrayList();
+            ArrayList orderComparators = new ArrayList();
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(value, attributes);
             foreach (PropertyDescriptor pd in pdc)
             {
@@ -22,13 +22,13 @@ namespace IXRARIO.Expert.Remote
                 if (attr != null)
                 {
                     PropertyOrderAttribute poAttr = (PropertyOrderAttribute)attr;
-                    cloknown.Add(new PropertyOrderComparator(pd.Name, poAttr.Order));
+                    orderComparators.Add(new PropertyOrderComparator(pd.Name, poAttr.Order));
                 }
                 else
-                    cloknown.Add(new PropertyOrderComparator(pd.Name, 0));
+                    orderComparators.Add(new PropertyOrderComparator(pd.Name, 0));
             }
-            cloknown.Sort();
-            foreach (PropertyOrderComparator poComparator in cloknown)
+            orderComparators.Sort();
+            foreach (PropertyOrderComparator poComparator in orderComparators)
                 orderList.Add(poComparator.Name);
             return pdc.Sort((string[])orderList.ToArray(typeof(string)));
         }

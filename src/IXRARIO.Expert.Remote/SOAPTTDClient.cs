@@ -18,7 +18,7 @@ namespace IXRARIO.Expert.Remote
     #endregion
 
     #region SOAP TTD Server
-    public Guid Trnasfer(Guid connectionID, string machineName, string filePath)
+    public Guid Transfer(Guid connectionID, string machineName, string filePath)
     {
       TTDTransferResponse response = null;
       ISOAPTTDService client = CreateWrappedChannel();

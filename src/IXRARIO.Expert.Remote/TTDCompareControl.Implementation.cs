@@ -654,12 +654,12 @@ namespace IXRARIO.Expert.Remote
 
         private void dataNavigator_Navigation(Object sender, NavigationEventArgs args)
         {
-            var action = DelegateHelper.FromAction<Guid>(transferID =>
+            var transferCallback = DelegateHelper.FromAction<Guid>(transferID =>
             {
                 transferID_ = transferID;
             });
 
-            var index = DelegateHelper.FromAction<Int32, IEnumerable<Object[]>>((totalCount, dataCollection) =>
+            var compareCallback = DelegateHelper.FromAction<Int32, IEnumerable<Object[]>>((totalCount, dataCollection) =>
             {
                 dataGridView.Rows.Clear();
 
@@ -695,7 +695,7 @@ namespace IXRARIO.Expert.Remote
                     dataGridView.Columns[1].HeaderText = "Topology";
                     dataGridView.Columns[1].HeaderCell.Style = headerStyle;
 
-                    dataCollection.ForEach(1, (index_, values) =>
+                    dataCollection.ForEach(1, (index, values) =>
                     {
                         dataGridView.Rows.Add(values);
                     });
@@ -708,12 +708,12 @@ namespace IXRARIO.Expert.Remote
             if (args.Step == NavigationStep.PREPARE)
             {
                 BeginInvoke(DelegateHelper.FromAction<Control, String, Guid, String, String, TTDCompareOptions, Int32, Int32, Action<Guid>, Action<Int32, IEnumerable<Object[]>>>(Methods.TransferAndCompareTTD), this, Singleton<SettingOptionsHolder ,SettingOptions>.Instance.ServiceURL, connectionID_, Environment.MachineName, 
-                                                                                       currentFilePath_, Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance, args.Position, args.PageSize, action, index);
+                                                                                       currentFilePath_, Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance, args.Position, args.PageSize, transferCallback, compareCallback);
             }
             else
             {
                 BeginInvoke(DelegateHelper.FromAction<Control, String, Guid, Guid, String, TTDCompareOptions, Int32, Int32, Action<Int32, IEnumerable<Object[]>>>(Methods.CompareTTD), this, Singleton<SettingOptionsHolder ,SettingOptions>.Instance.ServiceURL, connectionID_, transferID_, Environment.MachineName,
-                                                                           Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance, args.Position, args.PageSize, index);
+                                                                           Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance, args.Position, args.PageSize, compareCallback);
             }
         }
 

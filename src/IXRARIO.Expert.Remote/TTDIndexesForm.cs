@@ -102,7 +102,7 @@ namespace IXRARIO.Expert.Remote
         private ConditionalPropertyChanged navigationEnabled_ = null;
         private GeneratorPropertyChanged<string> navigationInfo_ = null; 
 
-        public TTDIndexesForm(Guid connectionID, bool userRegisterd, IEnumerable<Guid> topologySource, int offset, int limit)
+        public TTDIndexesForm(Guid connectionID, bool userRegistered, IEnumerable<Guid> topologySource, int offset, int limit)
         {
             InitializeComponent();
 
@@ -112,7 +112,7 @@ namespace IXRARIO.Expert.Remote
             InitializeBindings();
 
             connectionID_ = connectionID;
-            userRegistered_ = userRegisterd;
+            userRegistered_ = userRegistered;
             topologyIdentifiers_ = topologySource.ToArray();
             offset_ = offset;
             limit_ = limit;
@@ -294,7 +294,7 @@ namespace IXRARIO.Expert.Remote
         private object[] GetRowValues(DataGridViewRow sourceRow)
         {
             if (object.ReferenceEquals(sourceRow, null)) throw new ArgumentNullException("sourceRow");
-            return sourceRow.Cells.Cast<DataGridViewCell>().Select(column => column.Value).ToArray();
+            return sourceRow.Cells.Cast<DataGridViewCell>().Select(cell => cell.Value).ToArray();
         }
 
         public IndexesViewEnumerator(string topologyFormat, string nodeFormat, IEnumerator<DataGridViewRow> enumerator, IEqualityComparer<DataGridViewRow> comparer)

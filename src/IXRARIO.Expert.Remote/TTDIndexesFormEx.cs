@@ -73,7 +73,7 @@ namespace IXRARIO.Expert.Remote
 
         private GeneratorPropertyChanged<string> indexNavigationInfo_ = null;
 
-        public TTDIndexesFormEx(Guid connectionID, bool userRegisterd, IEnumerable<Guid> topologySource, int offset, int limit)
+        public TTDIndexesFormEx(Guid connectionID, bool userRegistered, IEnumerable<Guid> topologySource, int offset, int limit)
         {
             InitializeComponent();
 
@@ -87,7 +87,7 @@ namespace IXRARIO.Expert.Remote
 
             connectionID_ = connectionID;
 
-            userRegistered_ = userRegisterd;
+            userRegistered_ = userRegistered;
 
             topologyIdentifiers_ = topologySource.ToArray();
 
@@ -163,7 +163,7 @@ namespace IXRARIO.Expert.Remote
                     }
                     else
                     {
-                        var navigationHeaderCellStyle = new DataGridViewCellStyle()
+                        var headerStyle = new DataGridViewCellStyle()
                         {
                             Alignment = DataGridViewContentAlignment.MiddleCenter,
                             Font = new Font(Font, FontStyle.Bold)
@@ -171,7 +171,7 @@ namespace IXRARIO.Expert.Remote
 
                         this.nodeDataGridView.TopLeftHeaderCell.Value = "Row";
 
-                        this.nodeDataGridView.TopLeftHeaderCell.Style = navigationHeaderCellStyle;
+                        this.nodeDataGridView.TopLeftHeaderCell.Style = headerStyle;
 
                         this.nodeDataGridView.ColumnCount = 6;
 
@@ -179,23 +179,23 @@ namespace IXRARIO.Expert.Remote
 
                         this.nodeDataGridView.Columns[1].HeaderText = "Name";
 
-                        this.nodeDataGridView.Columns[1].HeaderCell.Style = navigationHeaderCellStyle;
+                        this.nodeDataGridView.Columns[1].HeaderCell.Style = headerStyle;
 
                         this.nodeDataGridView.Columns[2].HeaderText = "Order";
 
-                        this.nodeDataGridView.Columns[2].HeaderCell.Style = navigationHeaderCellStyle;
+                        this.nodeDataGridView.Columns[2].HeaderCell.Style = headerStyle;
 
                         this.nodeDataGridView.Columns[3].HeaderText = "CS";
 
-                        this.nodeDataGridView.Columns[3].HeaderCell.Style = navigationHeaderCellStyle;
+                        this.nodeDataGridView.Columns[3].HeaderCell.Style = headerStyle;
 
                         this.nodeDataGridView.Columns[4].HeaderText = "ES";
 
-                        this.nodeDataGridView.Columns[4].HeaderCell.Style = navigationHeaderCellStyle;
+                        this.nodeDataGridView.Columns[4].HeaderCell.Style = headerStyle;
 
                         this.nodeDataGridView.Columns[5].HeaderText = "VS";
 
-                        this.nodeDataGridView.Columns[5].HeaderCell.Style = navigationHeaderCellStyle;
+                        this.nodeDataGridView.Columns[5].HeaderCell.Style = headerStyle;
 
                         dataCollection.ForEach(1, (index, values) => this.nodeDataGridView.Rows.Add(values));
                     }
@@ -243,7 +243,7 @@ namespace IXRARIO.Expert.Remote
         {
             this.indexDataGridView.Rows.Clear();
 
-            var navigationHeaderCellStyle = new DataGridViewCellStyle()
+            var headerStyle = new DataGridViewCellStyle()
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(Font, FontStyle.Bold)
@@ -251,7 +251,7 @@ namespace IXRARIO.Expert.Remote
 
             this.indexDataGridView.TopLeftHeaderCell.Value = "Row";
 
-            this.indexDataGridView.TopLeftHeaderCell.Style = navigationHeaderCellStyle;
+            this.indexDataGridView.TopLeftHeaderCell.Style = headerStyle;
 
             this.indexDataGridView.ColumnCount = 4;
 
@@ -259,15 +259,15 @@ namespace IXRARIO.Expert.Remote
 
             this.indexDataGridView.Columns[1].HeaderText = "Name";
 
-            this.indexDataGridView.Columns[1].HeaderCell.Style = navigationHeaderCellStyle;
+            this.indexDataGridView.Columns[1].HeaderCell.Style = headerStyle;
 
             this.indexDataGridView.Columns[2].HeaderText = "TS";
 
-            this.indexDataGridView.Columns[2].HeaderCell.Style = navigationHeaderCellStyle;
+            this.indexDataGridView.Columns[2].HeaderCell.Style = headerStyle;
 
             this.indexDataGridView.Columns[3].HeaderText = "Node Count";
 
-            this.indexDataGridView.Columns[3].HeaderCell.Style = navigationHeaderCellStyle;
+            this.indexDataGridView.Columns[3].HeaderCell.Style = headerStyle;
 
             dataCollection.ForEach(1, (index, values) => this.indexDataGridView.Rows.Add(values));
 

@@ -67,11 +67,11 @@ namespace IXRARIO.Expert.Remote
         /// Initializes a new instance of the TTDOccurrenceForm class
         /// </summary>
         /// <param name="connectionID"></param>
-        /// <param name="userRegisterd"></param>
+        /// <param name="userRegistered"></param>
         /// <param name="topologySource"></param>
         /// <param name="offset"></param>
         /// <param name="limit"></param>
-        public TTDOccurrenceForm(Guid connectionID, bool userRegisterd, IEnumerable<Guid> topologySource, int offset, int limit)
+        public TTDOccurrenceForm(Guid connectionID, bool userRegistered, IEnumerable<Guid> topologySource, int offset, int limit)
         {
             InitializeComponent();
             InitializePropertyNotifications();
@@ -81,7 +81,7 @@ namespace IXRARIO.Expert.Remote
 
             // Remember data 
             connectionID_ = connectionID;
-            userRegistered_ = userRegisterd;
+            userRegistered_ = userRegistered;
             topologyIdentifiers_ = topologySource.ToArray();
             offset_ = offset;
             limit_ = limit;
@@ -179,26 +179,26 @@ namespace IXRARIO.Expert.Remote
                         {
 
                             // All about the visual appearance (2006-05-11)
-                            DataGridViewCellStyle cellStyle_ = new DataGridViewCellStyle
+                            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
                             {
                                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                                 Font = new Font(Font, FontStyle.Bold)
                             };
 
                             refcodeDataGridView.TopLeftHeaderCell.Value = "Row";
-                            refcodeDataGridView.TopLeftHeaderCell.Style = cellStyle_;
+                            refcodeDataGridView.TopLeftHeaderCell.Style = headerStyle;
                             refcodeDataGridView.ColumnCount = 6;
                             refcodeDataGridView.Columns[0].Visible = false;
                             refcodeDataGridView.Columns[1].HeaderText = "Topology";
-                            refcodeDataGridView.Columns[1].HeaderCell.Style = cellStyle_;
+                            refcodeDataGridView.Columns[1].HeaderCell.Style = headerStyle;
                             refcodeDataGridView.Columns[2].HeaderText = "RefCode";
-                            refcodeDataGridView.Columns[2].HeaderCell.Style = cellStyle_;
+                            refcodeDataGridView.Columns[2].HeaderCell.Style = headerStyle;
                             refcodeDataGridView.Columns[3].HeaderText = "Z";
-                            refcodeDataGridView.Columns[3].HeaderCell.Style = cellStyle_;
+                            refcodeDataGridView.Columns[3].HeaderCell.Style = headerStyle;
                             refcodeDataGridView.Columns[4].HeaderText = "Representation";
-                            refcodeDataGridView.Columns[4].HeaderCell.Style = cellStyle_;
-                            refcodeDataGridView.Columns[5].HeaderText = "MSRC";
-                            refcodeDataGridView.Columns[5].HeaderCell.Style = cellStyle_;
+                            refcodeDataGridView.Columns[4].HeaderCell.Style = headerStyle;
+                            refcodeDataGridView.Columns[msrcColumnIndex_].HeaderText = "MSRC";
+                            refcodeDataGridView.Columns[msrcColumnIndex_].HeaderCell.Style = headerStyle;
                             // Populate data grid view.
                             dataCollection.ForEach(1, (int index, object[] values) =>
                                 {
@@ -265,20 +265,20 @@ namespace IXRARIO.Expert.Remote
             occurrenceDataGridView.Rows.Clear();
 
             // All about the visual appearance (2006-05-11)
-            DataGridViewCellStyle cellStyle_ = new DataGridViewCellStyle
+            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(this.Font, FontStyle.Bold)
             };
 
             occurrenceDataGridView.TopLeftHeaderCell.Value = "Row";
-            occurrenceDataGridView.TopLeftHeaderCell.Style = cellStyle_;
+            occurrenceDataGridView.TopLeftHeaderCell.Style = headerStyle;
             occurrenceDataGridView.ColumnCount = 3;
             occurrenceDataGridView.Columns[0].Visible = false;
             occurrenceDataGridView.Columns[1].HeaderText = "Topology";
-            occurrenceDataGridView.Columns[1].HeaderCell.Style = cellStyle_;
+            occurrenceDataGridView.Columns[1].HeaderCell.Style = headerStyle;
             occurrenceDataGridView.Columns[2].HeaderText = "Occurrence";
-            occurrenceDataGridView.Columns[2].HeaderCell.Style = cellStyle_;
+            occurrenceDataGridView.Columns[2].HeaderCell.Style = headerStyle;
             dataCollection.ForEach(1, (int index, object[] values) =>
             {
                 occurrenceDataGridView.Rows.Add(values);

@@ -42,11 +42,11 @@ namespace IXRARIO.Expert.Remote
         /// Initializes a new instance of the TTRRefcodeForm class
         /// </summary>
         /// <param name="connectionID">The connection identifier</param>
-        /// <param name="userRegisterd">Value which indicates whether the user is registered</param>
+        /// <param name="userRegistered">Value which indicates whether the user is registered</param>
         /// <param name="relationSource">The identifiers of the TTR rows whose refcodes are shown</param>
         /// <param name="offset">The number of result to omit</param>
         /// <param name="limit">The maximum number of result of one page</param>
-        public TTRRefcodeForm(Guid connectionID, bool userRegisterd, IEnumerable<Guid> relationSource, int offset, int limit)
+        public TTRRefcodeForm(Guid connectionID, bool userRegistered, IEnumerable<Guid> relationSource, int offset, int limit)
         {
             InitializeComponent();
             InitializePropertyNotifications();
@@ -56,7 +56,7 @@ namespace IXRARIO.Expert.Remote
 
             // Remember data
             connectionID_ = connectionID;
-            userRegistered_ = userRegisterd;
+            userRegistered_ = userRegistered;
             relationIdentifiers_ = relationSource.ToArray();
             offset_ = offset;
             limit_ = limit;
@@ -116,21 +116,21 @@ namespace IXRARIO.Expert.Remote
         {
             refcodeDataGridView.Rows.Clear();
 
-            DataGridViewCellStyle cellStyle_ = new DataGridViewCellStyle
+            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(this.Font, FontStyle.Bold)
             };
 
             refcodeDataGridView.TopLeftHeaderCell.Value = "Row";
-            refcodeDataGridView.TopLeftHeaderCell.Style = cellStyle_;
+            refcodeDataGridView.TopLeftHeaderCell.Style = headerStyle;
             refcodeDataGridView.ColumnCount = 3;
             refcodeDataGridView.Columns[0].HeaderText = "Standard";
-            refcodeDataGridView.Columns[0].HeaderCell.Style = cellStyle_;
+            refcodeDataGridView.Columns[0].HeaderCell.Style = headerStyle;
             refcodeDataGridView.Columns[1].HeaderText = "Cluster";
-            refcodeDataGridView.Columns[1].HeaderCell.Style = cellStyle_;
+            refcodeDataGridView.Columns[1].HeaderCell.Style = headerStyle;
             refcodeDataGridView.Columns[2].HeaderText = "RefCode";
-            refcodeDataGridView.Columns[2].HeaderCell.Style = cellStyle_;
+            refcodeDataGridView.Columns[2].HeaderCell.Style = headerStyle;
             dataCollection.ForEach(1, (int index, object[] values) =>
             {
                 refcodeDataGridView.Rows.Add(values);
