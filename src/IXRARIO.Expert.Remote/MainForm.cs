@@ -260,7 +260,7 @@ namespace IXRARIO.Expert.Remote
             if (Guid.Empty.Equals(connectionID_))
                 return;
             args.Cancel = true;
-            BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, bool>(new Action<Control, string, Guid, string, bool>(Methods.Disconnect)), new object[] { this, Singleton<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL, connectionID_, Environment.MachineName, true });
+            BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, bool>(Methods.Disconnect), new object[] { this, Singleton<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL, connectionID_, Environment.MachineName, true });
         }
 
         private MenuStrip mainMenuStrip_;

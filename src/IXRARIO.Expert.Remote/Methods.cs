@@ -339,7 +339,7 @@ namespace IXRARIO.Expert.Remote
 
             Array.ForEach((bindings ?? new Binding[0]), (binding) => result.DataBindings.Add(binding));
 
-            result.Navigation += new EventHandler<NavigationEventArgs>(navigationHandler);
+            result.Navigation += navigationHandler;
 
             return result;
         }

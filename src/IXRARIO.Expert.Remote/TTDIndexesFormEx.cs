@@ -134,7 +134,7 @@ namespace IXRARIO.Expert.Remote
 
         private void nodeDataNavigator_Navigation(object sender, NavigationEventArgs args)
         {
-            this.BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexNodeTTD)),
+            this.BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexNodeTTD),
                 this,
                 InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
                 connectionID_,
@@ -142,7 +142,7 @@ namespace IXRARIO.Expert.Remote
                 indexIdentifiers_,
                 args.Position,
                 args.PageSize,
-                DelegateHelper.FromAction<int, IEnumerable<object[]>>(new Action<int, IEnumerable<object[]>>((totalCount, dataCollection) =>
+                DelegateHelper.FromAction<int, IEnumerable<object[]>>((totalCount, dataCollection) =>
                 {
                     this.nodeDataGridView.Rows.Clear();
 
@@ -203,12 +203,12 @@ namespace IXRARIO.Expert.Remote
                     this.nodeNavigationInfo_.ResetProperty();
 
                     this.nodeNavigationEnabled_.ResetProperty();
-                })));
+                }));
         }
 
         private void indexDataNavigator_Navigation(object sender, NavigationEventArgs args)
         {
-            this.BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(new Action<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexTTD)),
+            this.BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.IndexTTD),
                 this,
                 InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL,
                 connectionID_,
@@ -216,7 +216,7 @@ namespace IXRARIO.Expert.Remote
                 topologyIdentifiers_,
                 args.Position,
                 args.PageSize,
-                DelegateHelper.FromAction<int, IEnumerable<object[]>>(new Action<int, IEnumerable<object[]>>(fillIndexDataGridView)));
+                DelegateHelper.FromAction<int, IEnumerable<object[]>>(fillIndexDataGridView));
         }
 
         private void indexDataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs args)
@@ -595,7 +595,7 @@ namespace IXRARIO.Expert.Remote
         {
             indexNavigationEnabled_ = new ConditionalPropertyChanged(() => userRegistered_);
 
-            indexNavigationInfo_ = new GeneratorPropertyChanged<string>(new Func<string>(() =>
+            indexNavigationInfo_ = new GeneratorPropertyChanged<string>(() =>
             {
                 if (indexDataNavigator_.NavigationSettings.TotalCount < 1)
 
@@ -616,11 +616,11 @@ namespace IXRARIO.Expert.Remote
                         indexDataNavigator_.NavigationSettings.TotalCount,
                         indexDataNavigator_.NavigationInfo.PageIndex,
                         indexDataNavigator_.NavigationInfo.PageCount);
-            }));
+            });
 
             nodeNavigationEnabled_ = new ConditionalPropertyChanged(() => userRegistered_);
 
-            nodeNavigationInfo_ = new GeneratorPropertyChanged<string>(new Func<string>(() =>
+            nodeNavigationInfo_ = new GeneratorPropertyChanged<string>(() =>
             {
                 if (nodeDataNavigator_.NavigationSettings.TotalCount < 1)
 
@@ -641,7 +641,7 @@ namespace IXRARIO.Expert.Remote
                         nodeDataNavigator_.NavigationSettings.TotalCount,
                         nodeDataNavigator_.NavigationInfo.PageIndex,
                         nodeDataNavigator_.NavigationInfo.PageCount);
-            }));
+            });
         }
 
         private void InitializeBindings()

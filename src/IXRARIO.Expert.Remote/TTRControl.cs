@@ -235,7 +235,7 @@ namespace IXRARIO.Expert.Remote
 		private void refcodeMenu_Click(object sender, EventArgs args)
 		{
 			var relationSource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value))).ToArray();
-			BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.RefcodeTTR), this, InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL, connectionID_, Environment.MachineName, relationSource.ToArray(), InstanceHolder<TTRSearchOptionsHolder, TTRSearchOptions>.Singleton.Instance.RetrieveResultOffset, InstanceHolder<TTRSearchOptionsHolder, TTRSearchOptions>.Singleton.Instance.RetrieveResultLimit,
+			BeginInvoke(DelegateHelper.FromAction<Control, string, Guid, string, Guid[], int, int, Action<int, IEnumerable<object[]>>>(Methods.RefcodeTTR), this, InstanceHolder<SettingOptionsHolder, SettingOptions>.Singleton.Instance.ServiceURL, connectionID_, Environment.MachineName, relationSource, InstanceHolder<TTRSearchOptionsHolder, TTRSearchOptions>.Singleton.Instance.RetrieveResultOffset, InstanceHolder<TTRSearchOptionsHolder, TTRSearchOptions>.Singleton.Instance.RetrieveResultLimit,
 							DelegateHelper.FromAction<int, IEnumerable<object[]>>((totalCount, dataCollection) =>
 							{
 								if (totalCount < 1) MessageBox.Show(this, "There are no result records.", "TTR Refcode(s)", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
