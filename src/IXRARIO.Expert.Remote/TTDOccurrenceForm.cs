@@ -392,13 +392,13 @@ namespace IXRARIO.Expert.Remote
         */
         private ToolStripItem[] BuildOccurrenceMenuItems()
         {
-            ToolStripItem[] refcodeMenuItemArray =
+            ToolStripItem[] occurrenceMenuItemArray =
             {
                 occurrenceRefcodeMenuItem_,
                 new ToolStripSeparator(),
                 occurrenceCopyMenuItem_
             };
-            return refcodeMenuItemArray;
+            return occurrenceMenuItemArray;
         }
 
         /*
@@ -406,7 +406,7 @@ namespace IXRARIO.Expert.Remote
         */
         private ToolStripItem[] BuildFullOccurrenceMenuItems()
         {
-            ToolStripItem[] refcodeMenuItemArray =
+            ToolStripItem[] occurrenceMenuItemArray =
             {
                 occurrenceRefcodeMenuItem_,
                 new ToolStripSeparator(),
@@ -414,7 +414,7 @@ namespace IXRARIO.Expert.Remote
                 new ToolStripSeparator(),
                 occurrenceSelectAllMenuItem_
             };
-            return refcodeMenuItemArray;
+            return occurrenceMenuItemArray;
         }
 
         /*
