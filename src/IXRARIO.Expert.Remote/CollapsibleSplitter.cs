@@ -162,7 +162,10 @@ namespace IXRARIO.Expert.Remote
                 state_ = SplitterState.Expanding;
             }
             timer_.Interval = Math.Max(1, animationDelay_);
-            timer_.Start();
+            if (useAnimations_)
+                timer_.Start();
+            else
+                Step(expandedSize_);
         }
 
         // Moves the size of ControlToHide by step pixels towards 0 or its expanded size

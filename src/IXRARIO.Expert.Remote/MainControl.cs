@@ -166,7 +166,8 @@ namespace IXRARIO.Expert.Remote
 
         protected override void Dispose(Boolean disposing)
         {
-            MainControlsHolder.Instance.Dispose();
+            if (disposing)
+                MainControlsHolder.Instance.Dispose();
 
             if (disposing && (components != null))
             {

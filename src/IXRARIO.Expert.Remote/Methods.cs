@@ -320,8 +320,9 @@ namespace IXRARIO.Expert.Remote
             btn.DataBindings.Add(binding);
             btn.Click += clickHandler;
 
-            using (MemoryStream imgStream = new MemoryStream(Convert.FromBase64String(imageData)))
-                btn.Image = Image.FromStream(imgStream);
+            // The image reads its stream as long as it lives: the stream stays open
+            MemoryStream imgStream = new MemoryStream(Convert.FromBase64String(imageData));
+            btn.Image = Image.FromStream(imgStream);
 
             return btn;
         }
@@ -444,6 +445,8 @@ namespace IXRARIO.Expert.Remote
             }
 
             ContextMenuStrip menuStrip = new ContextMenuStrip();
+            // Released once closed, but not the items: the next menu shows them again
+            menuStrip.Closed += (sender, args) => gridView.BeginInvoke(new MethodInvoker(() => { menuStrip.Items.Clear(); menuStrip.Dispose(); }));
 
             // Mono gives the items to the new menu but leaves them displayed by the previous one
             Array.ForEach(contextMenuItems.Concat(fullContextMenuItems).ToArray(), item => { if (!ReferenceEquals(item.Owner, null)) item.Owner.Items.Remove(item); });
@@ -485,6 +488,8 @@ namespace IXRARIO.Expert.Remote
             }
 
             ContextMenuStrip menuStrip = new ContextMenuStrip();
+            // Released once closed, but not the items: the next menu shows them again
+            menuStrip.Closed += (sender, args) => gridView.BeginInvoke(new MethodInvoker(() => { menuStrip.Items.Clear(); menuStrip.Dispose(); }));
 
             var rowRectangle = gridView.GetRowDisplayRectangle(rowIndex, false);
             var mousePosition = new Point(rowRectangle.Left + location.X, rowRectangle.Top + location.Y);
@@ -519,6 +524,8 @@ namespace IXRARIO.Expert.Remote
 
             Rectangle headerBounds = new Rectangle(rowBounds.Left, rowBounds.Top, gridView.RowHeadersWidth, rowBounds.Height);
             graphics.DrawString(String.Format("{0}", rowIndex + 1), font, SystemBrushes.ControlText, headerBounds, rowFormat);
+            font.Dispose();
+            rowFormat.Dispose();
         }
 
         /// <summary>
@@ -544,6 +551,8 @@ namespace IXRARIO.Expert.Remote
 
             Rectangle headerBounds = new Rectangle(rowBounds.Left, rowBounds.Top, gridView.RowHeadersWidth, rowBounds.Height);
             graphics.DrawString(String.Format("{0}", rowIndex + offset), font, SystemBrushes.ControlText, headerBounds, rowFormat);
+            font.Dispose();
+            rowFormat.Dispose();
         }
 
         /// <summary>
@@ -571,6 +580,8 @@ namespace IXRARIO.Expert.Remote
             };
 
             graphics.DrawString(String.Format("{0}", rowIndex + 1), font, SystemBrushes.ControlText, cellBounds, rowFormat);
+            font.Dispose();
+            rowFormat.Dispose();
         }
 
         #endregion
@@ -801,7 +812,7 @@ namespace IXRARIO.Expert.Remote
                 int totalCount = 0;
                 IEnumerable<object[]> tests = null;
 
-                using (SOAPTTDClient proxy = new SOAPTTDClient(SettingOptionsHolder.Singleton.Instance.ServiceURL))
+                using (SOAPTTDClient proxy = new SOAPTTDClient(serviceURL))
                     tests = proxy.Compare(connectionID, transferID, machineName, options, resultOffset, resultLimit, out totalCount);
 
                 callback(totalCount, tests);
@@ -1097,6 +1108,10 @@ namespace IXRARIO.Expert.Remote
 
                 callback(totalCount, tests);
             }
+            catch (Exception ex)
+            {
+                MessageBox.Show(owner, ex.Message, "TTD Index(es) error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 Cursor.Current = previous;
@@ -1130,6 +1145,10 @@ namespace IXRARIO.Expert.Remote
                     tests = proxy.GetIndexNode(connectionID, machineName, inputData, resultOffset, resultLimit, out totalCount);
 
                 callback(totalCount, tests);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(owner, ex.Message, "TTD Index(es) Node(s) error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -41,11 +41,14 @@ namespace IXRARIO.Expert.Remote
       {
         components.Dispose();
       }
+      if (disposing)
+        syncObjects_.ForEach(handle => handle.Close());
       base.Dispose(disposing);
     }
 
     protected override void OnShown(EventArgs args)
     {
+      base.OnShown(args);
       progressIndicator.Start();
       StartThreads(progressThread_);
     }

@@ -560,7 +560,7 @@ namespace IXRARIO.Expert.Remote
 
         private void indexMenu_Click(Object sender, EventArgs args)
         {
-            var topologySource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value)));
+            var topologySource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value))).ToArray();
 
             BeginInvoke(DelegateHelper.FromAction<Control, String, Guid, String, Guid[], Int32, Int32, Action<Int32, IEnumerable<Object[]>>>(Methods.IndexTTD), this, Singleton<SettingOptionsHolder ,SettingOptions>.Instance.ServiceURL, connectionID_, Environment.MachineName, 
                                                                               topologySource.ToArray(), Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance.RetrieveResultOffset, Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance.RetrieveResultLimit, DelegateHelper.FromAction<Int32, IEnumerable<Object[]>>((totalCount, dataCollection) =>
@@ -607,7 +607,7 @@ namespace IXRARIO.Expert.Remote
 
         private void occurrenceMenu_Click(Object sender, EventArgs args)
         {
-            var topologySource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value)));
+            var topologySource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value))).ToArray();
 
             BeginInvoke(DelegateHelper.FromAction<Control, String, Guid, String, Guid[], Int32, Int32, Action<Int32, IEnumerable<Object[]>>>(Methods.OccurrenceTTD), this, Singleton<SettingOptionsHolder ,SettingOptions>.Instance.ServiceURL, connectionID_, Environment.MachineName, 
                                                                               topologySource.ToArray(), Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance.RetrieveResultOffset, Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance.RetrieveResultLimit, DelegateHelper.FromAction<Int32, IEnumerable<Object[]>>((totalCount, dataCollection) =>
@@ -628,7 +628,7 @@ namespace IXRARIO.Expert.Remote
 
         private void relationMenu_Click(Object sender, EventArgs args)
         {
-            var topologySource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value)));
+            var topologySource = dataGridView.SelectedRows.Cast<DataGridViewRow>().Select(row => Guid.Parse(Convert.ToString(row.Cells[0].Value))).ToArray();
 
             BeginInvoke(DelegateHelper.FromAction<Control, String, Guid, String, Guid[], Int32, Int32, Action<Int32, IEnumerable<Object[]>>>(Methods.RelationTTD), this, Singleton<SettingOptionsHolder ,SettingOptions>.Instance.ServiceURL, connectionID_, Environment.MachineName, 
                                                                            topologySource.ToArray(), Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance.RetrieveResultOffset, Singleton<TTDCompareOptionsHolder, TTDCompareOptions>.Instance.RetrieveResultLimit, DelegateHelper.FromAction<Int32, IEnumerable<Object[]>>((totalCount, dataCollection) =>
@@ -679,7 +679,7 @@ namespace IXRARIO.Expert.Remote
                 }
                 else
                 {
-                    var headerStyle = new DataGridViewCellStyle()
+                    var headerStyle = dataGridView.TopLeftHeaderCell.HasStyle ? dataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle()
                     {
                         Alignment = DataGridViewContentAlignment.MiddleCenter,
                         Font = new Font(Font, FontStyle.Bold)

@@ -179,7 +179,8 @@ namespace IXRARIO.Expert.Remote
         {
             // Dispose all the UI controls
             // -------------------------------------------------------------
-            TTDControlsHolder.Singleton.Instance.Dispose();
+            if (disposing)
+                TTDControlsHolder.Singleton.Instance.Dispose();
             
             if (disposing && components != null)
             {

@@ -205,7 +205,7 @@ namespace IXRARIO.Expert.Remote
         {
             indexesDataGridView.Rows.Clear();
 
-            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
+            DataGridViewCellStyle headerStyle = indexesDataGridView.TopLeftHeaderCell.HasStyle ? indexesDataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(Font, FontStyle.Bold),

@@ -163,7 +163,7 @@ namespace IXRARIO.Expert.Remote
                     }
                     else
                     {
-                        var headerStyle = new DataGridViewCellStyle()
+                        var headerStyle = this.nodeDataGridView.TopLeftHeaderCell.HasStyle ? this.nodeDataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle()
                         {
                             Alignment = DataGridViewContentAlignment.MiddleCenter,
                             Font = new Font(Font, FontStyle.Bold)
@@ -243,7 +243,7 @@ namespace IXRARIO.Expert.Remote
         {
             this.indexDataGridView.Rows.Clear();
 
-            var headerStyle = new DataGridViewCellStyle()
+            var headerStyle = this.indexDataGridView.TopLeftHeaderCell.HasStyle ? this.indexDataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle()
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(Font, FontStyle.Bold)

@@ -179,7 +179,7 @@ namespace IXRARIO.Expert.Remote
                         {
 
                             // All about the visual appearance (2006-05-11)
-                            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
+                            DataGridViewCellStyle headerStyle = refcodeDataGridView.TopLeftHeaderCell.HasStyle ? refcodeDataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle
                             {
                                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                                 Font = new Font(Font, FontStyle.Bold)
@@ -265,7 +265,7 @@ namespace IXRARIO.Expert.Remote
             occurrenceDataGridView.Rows.Clear();
 
             // All about the visual appearance (2006-05-11)
-            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
+            DataGridViewCellStyle headerStyle = occurrenceDataGridView.TopLeftHeaderCell.HasStyle ? occurrenceDataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(this.Font, FontStyle.Bold)

@@ -316,7 +316,7 @@ namespace IXRARIO.Expert.Remote
 							}
 							else
 							{
-								DataGridViewCellStyle headerCellStyle = new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleCenter, Font = new Font(this.Font, FontStyle.Bold) };
+								DataGridViewCellStyle headerCellStyle = dataGridView.TopLeftHeaderCell.HasStyle ? dataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle() { Alignment = DataGridViewContentAlignment.MiddleCenter, Font = new Font(this.Font, FontStyle.Bold) };
 
 								dataGridView.TopLeftHeaderCell.Value = "Row";
 								dataGridView.TopLeftHeaderCell.Style = headerCellStyle;

@@ -116,7 +116,7 @@ namespace IXRARIO.Expert.Remote
         {
             refcodeDataGridView.Rows.Clear();
 
-            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle
+            DataGridViewCellStyle headerStyle = refcodeDataGridView.TopLeftHeaderCell.HasStyle ? refcodeDataGridView.TopLeftHeaderCell.Style : new DataGridViewCellStyle
             {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 Font = new Font(this.Font, FontStyle.Bold)

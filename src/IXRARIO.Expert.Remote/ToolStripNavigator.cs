@@ -108,10 +108,9 @@ namespace IXRARIO.Expert.Remote
         private ToolStripButton InitializeButton(string imageData, EventHandler clickHandler)
         {
             ToolStripButton newButton = null;
-            using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(imageData)))
-            {
-                newButton = new ToolStripButton(null, Image.FromStream(stream), clickHandler);
-            }
+            // The image reads its stream as long as it lives: the stream stays open
+            MemoryStream stream = new MemoryStream(Convert.FromBase64String(imageData));
+            newButton = new ToolStripButton(null, Image.FromStream(stream), clickHandler);
             return newButton;
         }
 

@@ -22,7 +22,8 @@ namespace IXRARIO.Expert.Remote
 
         protected override void OnPaint(PaintEventArgs args)
         {
-            args.Graphics.FillRectangle(new SolidBrush(BackColor), args.ClipRectangle);
+            using (SolidBrush brush = new SolidBrush(BackColor))
+                args.Graphics.FillRectangle(brush, args.ClipRectangle);
         }
 
         public TransparentLayoutPanel()

@@ -61,7 +61,18 @@ namespace IXRARIO.Platform.Remote
             if (communicationObject.State == CommunicationState.Faulted)
                 communicationObject.Abort();
             else
-                communicationObject.Close();
+                try
+                {
+                    communicationObject.Close();
+                }
+                catch (CommunicationException)
+                {
+                    communicationObject.Abort();
+                }
+                catch (TimeoutException)
+                {
+                    communicationObject.Abort();
+                }
         }
     }
 }

@@ -80,13 +80,43 @@ namespace IXRARIO.Expert.Remote.Tests
         public void ProgressRunsItsWorkOffTheWindowThreadAndClosesWhenItIsDone()
         {
             int windowThread = Thread.CurrentThread.ManagedThreadId, workThread = windowThread;
-            bool done = false;
+            bool done = false, shown = false;
             System.Action work = () => { Thread.Sleep(300); workThread = Thread.CurrentThread.ManagedThreadId; done = true; };
             using (var progress = new ProgressForm(0, work))
+            {
+                progress.Shown += (sender, args) => shown = true;
                 progress.ShowDialog();
+            }
 
+            Assert.True(shown);
             Assert.True(done);
             Assert.NotEqual(windowThread, workThread);
+        }
+
+        [Fact]
+        public void AClosedContextMenuIsReleasedAndItsItemsShowInTheNext()
+        {
+            using (var form = new Form())
+            using (var grid = new DataGridView() { ColumnCount = 1, Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(grid);
+                grid.Rows.Add("dia");
+                form.Show();
+                var items = new ToolStripItem[] { new ToolStripMenuItem("Copy") };
+
+                Methods.ShowCellContextMenu(grid, MouseButtons.Right, 0, 0, System.Drawing.Point.Empty, items, items);
+                var cellMenu = (ToolStripDropDown)items[0].Owner;
+                cellMenu.Close();
+                Application.DoEvents();
+                Methods.ShowRowContextMenu(grid, MouseButtons.Right, 0, System.Drawing.Point.Empty, items, items);
+                var rowMenu = (ToolStripDropDown)items[0].Owner;
+                rowMenu.Close();
+                Application.DoEvents();
+
+                Assert.True(cellMenu.IsDisposed);
+                Assert.True(rowMenu.IsDisposed);
+                Assert.False(items[0].IsDisposed);
+            }
         }
 
         [Fact]

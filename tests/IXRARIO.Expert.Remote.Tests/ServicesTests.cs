@@ -44,9 +44,9 @@ namespace IXRARIO.Expert.Remote.Tests
         }
 
         /// <summary>
-        /// Runs call; a MessageBox that it opens would wait for a click: it is closed, and the test fails with its caption.
+        /// Runs call; a MessageBox that it opens would wait for a click: it is closed, and its caption returned.
         /// </summary>
-        private static void NoMessageBox(Action call)
+        private static List<string> MessageBoxes(Action call)
         {
             var captions = new List<string>();
             using (var timer = new System.Windows.Forms.Timer() { Interval = 100 })
@@ -56,7 +56,15 @@ namespace IXRARIO.Expert.Remote.Tests
                 timer.Start();
                 call();
             }
-            Assert.Empty(captions);
+            return captions;
+        }
+
+        /// <summary>
+        /// Runs call; the test fails with the caption of a MessageBox that it opens.
+        /// </summary>
+        private static void NoMessageBox(Action call)
+        {
+            Assert.Empty(MessageBoxes(call));
         }
 
         private static object Property(Guid propertyID)
@@ -234,9 +242,10 @@ namespace IXRARIO.Expert.Remote.Tests
             Assert.NotEqual(Guid.Empty, transferID);
             Assert.Equal(new[] { "dia", "dia-c" }, compared.Column(1));
 
-            // The next page, or other indices, compare the kept transfer.
+            // The next page, or other indices, compare the kept transfer, at the service that they are given.
             options.CompareCS = options.CompareEPS = options.CompareVS = false;
-            NoMessageBox(() => Methods.CompareTTD(owner_, ServiceURL, connectionID, transferID, Environment.MachineName, options, 0, options.CompareResultLimit, compared.Keep));
+            SettingOptionsHolder.Instance.ServiceURL = url_ + "elsewhere/";
+            NoMessageBox(() => Methods.CompareTTD(owner_, url_, connectionID, transferID, Environment.MachineName, options, 0, options.CompareResultLimit, compared.Keep));
             Assert.Equal(new[] { "dia", "dia-c", "dia-f", "lon", "ssa" }, compared.Column(1));
         }
 
@@ -251,6 +260,20 @@ namespace IXRARIO.Expert.Remote.Tests
             Result nodes = Retrieve(Methods.IndexNodeTTD, connectionID, indexes.IDs());
             Assert.Equal(2, nodes.TotalCount);
             Assert.Equal(new object[] { "pts", 1 }, nodes.Rows[0].Skip(1).Take(2));
+
+            TTDSearchOptions options = TTDSearchOptionsHolder.Instance;
+            using (var form = new TTDIndexesFormEx(connectionID, true, indexes.IDs(), options.RetrieveResultOffset, options.RetrieveResultLimit))
+            {
+                // Each page keeps the grid's header style, and so its one bold font.
+                var grid = (DataGridView)form.Controls.Find("indexDataGridView", true).Single();
+                form.AddContent(indexes.TotalCount, indexes.Rows);
+                System.Drawing.Font headerFont = grid.TopLeftHeaderCell.Style.Font;
+                form.AddContent(indexes.TotalCount, indexes.Rows);
+                Assert.Same(headerFont, grid.TopLeftHeaderCell.Style.Font);
+
+                // A service error is shown, as for the other retrieves.
+                Assert.Equal(new[] { "TTD Index(es) error" }, MessageBoxes(() => Methods.IndexTTD(form, ServiceURL, Guid.NewGuid(), Environment.MachineName, indexes.IDs(), options.RetrieveResultOffset, options.RetrieveResultLimit, form.AddContent)));
+            }
         }
 
         [Fact]
